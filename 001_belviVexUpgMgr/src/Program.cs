@@ -1,0 +1,44 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace belviVexUpgmgr
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            AppDomain.CurrentDomain.AssemblyResolve += Resolver;
+            Application.Run(new FrmMain());
+        }
+
+        private static Assembly Resolver(Object sender, ResolveEventArgs args)
+        {
+            if (args.Name.Contains("Ionic.Zip"))
+            {
+                try
+                {
+                    var exAssembly = Assembly.GetExecutingAssembly();
+                    var stream = exAssembly.GetManifestResourceStream("belviVexUpgMgr.Ionic.Zip.dll");
+                    var assmBytes = new byte[stream.Length];
+                    var readCount = stream.Read(assmBytes, 0, assmBytes.Length);
+                    var assm = Assembly.Load(assmBytes);
+                    return assm;
+                }
+                catch (Exception e)
+                {
+                    return null;
+                }
+            }
+
+            return null;
+        }
+    }
+}
