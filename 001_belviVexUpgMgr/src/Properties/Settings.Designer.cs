@@ -12,5 +12,14 @@ namespace belviVexUpgMgr.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/")]
+        public string UpgradesUrl {
+            get {
+                return ((string)(this["UpgradesUrl"]));
+            }
+        }
     }
 }

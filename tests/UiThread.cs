@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Concurrent;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+// One thread runs every window of the tests, one after another: Mono's WinForms posts
+// a BackgroundWorker's events to the first thread that ran a message loop.
+static class UiThread
+{
+    static readonly BlockingCollection<Action> jobs = new BlockingCollection<Action>();
+
+    static UiThread()
+    {
+        var thread = new Thread(() =>
+        {
+            foreach (var job in jobs.GetConsumingEnumerable())
+                job();
+        }) { IsBackground = true };
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+    }
+
+    /// <summary>Creates the window on the UI thread and runs it; the task ends when its message loop does.</summary>
+    public static Task Run<T>(Func<T> create, out T window) where T : Form
+    {
+        var closed = new TaskCompletionSource<bool>();
+        var created = new BlockingCollection<T>();
+        jobs.Add(() =>
+        {
+            var form = create();
+            created.Add(form);
+            try
+            {
+                Application.Run(form);
+            }
+            finally
+            {
+                closed.SetResult(true);
+            }
+        });
+        window = created.Take();
+        return closed.Task;
+    }
+}
