@@ -80,7 +80,7 @@ namespace DALTENIA.Dialogs
 			{
 				try
 				{
-					string strIP = ((DALTENIA.frmListBase.ListItem)cmbServer.SelectedItem).Value.ToString();
+					string strIP = ((DALTENIA.Dialogs.frmListBase.ListItem)cmbServer.SelectedItem).Value.ToString();
 					return strIP;
 				}
 				catch
@@ -96,7 +96,7 @@ namespace DALTENIA.Dialogs
 			{
 				try
 				{
-					string strIP = ((DALTENIA.frmListBase.ListItem)cmbServer.SelectedItem).Text.ToString();
+					string strIP = ((DALTENIA.Dialogs.frmListBase.ListItem)cmbServer.SelectedItem).Text.ToString();
 					return strIP;
 				}
 				catch
@@ -207,7 +207,7 @@ namespace DALTENIA.Dialogs
 
 				TblSelectedUsers.Rows.Add(intUserId, strUsername);
 
-				DALTENIA.frmListBase.ListItem li = new frmListBase.ListItem(strUsername, intUserId, true);
+				DALTENIA.Dialogs.frmListBase.ListItem li = new frmListBase.ListItem(strUsername, intUserId, true);
 
 				FrmSelGroups_Users = this.lstUsers.Items;
 				break;

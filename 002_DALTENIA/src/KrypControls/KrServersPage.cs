@@ -730,6 +730,7 @@ namespace DALTENIA.KrypControls
                 {
                     frmMain.instance.pnlModulesNav.Enabled = frmMain.instance.rbtnRefreshPanel.Enabled = true;
                     cmdAddServer.Enabled = true;
+                    DGViewServers.DataSource = Common.TblServers;
                 }
                 IsInitilized = true;
             }

@@ -1,0 +1,9 @@
+namespace DALTENIA.KrypControls
+{
+    /// <summary>
+    /// The home page of the modules.
+    /// </summary>
+    internal class KrHomePanel : KrBasePanel
+    {
+    }
+}
