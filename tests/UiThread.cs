@@ -4,6 +4,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 // One thread runs every window of the tests, one after another: Mono's WinForms posts
 // a BackgroundWorker's events to the first thread that ran a message loop.
 static class UiThread
@@ -29,6 +31,7 @@ static class UiThread
         jobs.Add(() =>
         {
             var form = create();
+            form.Handle.ToString();
             created.Add(form);
             try
             {
