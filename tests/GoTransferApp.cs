@@ -20,7 +20,12 @@ class GoTransferApp : IDisposable
     readonly Task closed;
 
     /// <summary>Starts the window on a clean data folder holding these saved servers.</summary>
-    public GoTransferApp(params string[][] servers)
+    public GoTransferApp(params string[][] servers) : this(servers, null)
+    {
+    }
+
+    /// <summary>Also runs prepare after the data folder is laid, before the window starts.</summary>
+    public GoTransferApp(string[][] servers, Action prepare)
     {
         if (Directory.Exists(DataFolder))
             Directory.Delete(DataFolder, true);
@@ -32,6 +37,8 @@ class GoTransferApp : IDisposable
                 table.Rows.Add(server);
             table.WriteXml(ServersXml);
         }
+        if (prepare != null)
+            prepare();
         closed = UiThread.Run(() => new frmMain(), out Main);
         try
         {
@@ -108,6 +115,16 @@ class GoTransferApp : IDisposable
         Click(form.Invoke(new Func<Control>(() => All(form).First(c => c is IButtonControl && c.Text == text))) as Control);
     }
 
+    public static void SetText(Form form, string field, string text)
+    {
+        form.Invoke(new MethodInvoker(() => Get<Control>(form, field).Text = text));
+    }
+
+    public static void SetChecked(Form form, string field, int item)
+    {
+        form.Invoke(new MethodInvoker(() => Get<CheckedListBox>(form, field).SetItemChecked(item, true)));
+    }
+
     public static System.Collections.Generic.IEnumerable<Control> All(Control parent)
     {
         foreach (Control child in parent.Controls)
@@ -121,7 +138,17 @@ class GoTransferApp : IDisposable
     public static T WaitForForm<T>(Func<T, bool> match = null) where T : Form
     {
         T form = null;
-        WaitFor(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)))) != null);
+        WaitFor(() =>
+        {
+            try
+            {
+                return (form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)))) != null;
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
+            }
+        });
         return form;
     }
 
@@ -148,6 +175,19 @@ class GoTransferApp : IDisposable
         get { return Get<DataGridView>(Get<object>(Main, "_serversPanel"), "DGViewServers"); }
     }
 
+    public DataGridView UsersGrid
+    {
+        get { return Get<DataGridView>(Get<object>(Main, "_serversPanel"), "DGVUsersList"); }
+    }
+
+    /// <summary>Selects the first server and opens its users list.</summary>
+    public void OpenUsersList()
+    {
+        Select(ServersGrid, 0);
+        ClickRibbon("rbtnUsersList");
+        WaitFor(() => Column(UsersGrid, "colUsername_UsersGrid").Length > 0);
+    }
+
     public string[] Column(DataGridView grid, string column)
     {
         return Ui(() => grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToArray());
@@ -160,9 +200,18 @@ class GoTransferApp : IDisposable
 
     public void Dispose()
     {
-        foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f != Main).ToArray())
-            form.Invoke(new MethodInvoker(form.Close));
-        Main.Invoke(new MethodInvoker(Main.Close));
-        closed.Wait(30000);
+        foreach (var form in Ui(() => Application.OpenForms.Cast<Form>().Where(f => f != Main).Reverse().ToArray()))
+        {
+            form.BeginInvoke(new MethodInvoker(form.Close));
+            WaitFor(() => Ui(() => !Application.OpenForms.Cast<Form>().Contains(form)));
+        }
+        for (int i = 0; i < 30 && !closed.IsCompleted && !Main.IsDisposed; i++)
+        {
+            UiThread.Invoke(() => { if (!Main.IsDisposed) Main.Close(); });
+            closed.Wait(1000);
+        }
+        if (!closed.Wait(2000))
+            UiThread.Invoke(Application.ExitThread);
+        Assert.True(closed.Wait(30000));
     }
 }

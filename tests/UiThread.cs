@@ -11,16 +11,30 @@ using System.Windows.Forms;
 static class UiThread
 {
     static readonly BlockingCollection<Action> jobs = new BlockingCollection<Action>();
+    static readonly Control marshal;
 
     static UiThread()
     {
+        var ready = new ManualResetEvent(false);
+        Control control = null;
         var thread = new Thread(() =>
         {
+            control = new Control();
+            control.Handle.ToString();
+            ready.Set();
             foreach (var job in jobs.GetConsumingEnumerable())
                 job();
         }) { IsBackground = true };
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
+        ready.WaitOne();
+        marshal = control;
+    }
+
+    /// <summary>Runs the action on the UI thread, whatever window is open.</summary>
+    public static void Invoke(Action action)
+    {
+        marshal.Invoke(action);
     }
 
     /// <summary>Creates the window on the UI thread and runs it; the task ends when its message loop does.</summary>

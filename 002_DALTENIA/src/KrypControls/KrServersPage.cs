@@ -731,6 +731,8 @@ namespace DALTENIA.KrypControls
                     frmMain.instance.pnlModulesNav.Enabled = frmMain.instance.rbtnRefreshPanel.Enabled = true;
                     cmdAddServer.Enabled = true;
                     DGViewServers.DataSource = Common.TblServers;
+                    frmMain.instance.checkForGTXFile();
+                    frmMain.instance.checkForUploadFiles();
                 }
                 IsInitilized = true;
             }
