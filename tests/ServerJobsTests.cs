@@ -149,6 +149,45 @@ public class ServerJobsTests : IDisposable
     }
 
     [Fact]
+    public void DuplicateUsernameIsRefused()
+    {
+        using (var app = new GoTransferApp(server.Saved("Office", "admin", "admin", true)))
+        {
+            app.OpenUsersList();
+            var form = FillUser(app, "rbtnAddGuestUser", "admin");
+            ClickButton(form, "Save && Close");
+            Answer("Username [admin] Already Exist Please Choose another Username", "OK");
+            ClickButton(form, "Cancel");
+            WaitFor(() => !form.Visible);
+            Assert.Single(app.Column(app.UsersGrid, "colUsername_UsersGrid"));
+        }
+    }
+
+    [Fact]
+    public void EmptyTitleIsRefused()
+    {
+        using (var app = new GoTransferApp(server.Saved("Office", "admin", "admin", true)))
+        {
+            app.OpenUsersList();
+            app.ClickRibbon("rbtnAddUser");
+            var form = WaitForForm<frmUserAddModify>();
+            Click(All(Get<Control>(form, "cmbTitle")).OfType<Button>().Single());
+            var titles = WaitForForm<frmTitles>();
+            ClickButton(titles, "Add");
+            var title = WaitForForm<frmTitleAddModify>();
+            ClickButton(title, "Save");
+            Answer("Enter Title", "OK");
+            ClickButton(title, "Cancel");
+            WaitFor(() => !title.Visible);
+            ClickButton(titles, "Close");
+            WaitFor(() => !titles.Visible);
+            ClickButton(form, "Cancel");
+            WaitFor(() => !form.Visible);
+            Assert.Single(server.Client().GetAllTitles().Tables[0].Rows);
+        }
+    }
+
+    [Fact]
     public void ModifyChangesTheUser()
     {
         server.AddStaff("carol", "pw");
