@@ -65,11 +65,22 @@ class GoTransferApp : IDisposable
         return table;
     }
 
+    /// <summary>The saved list, read again while goTransfer is still writing it.</summary>
     public static DataTable SavedServers()
     {
-        var table = NewServersTable();
-        table.ReadXml(ServersXml);
-        return table;
+        for (int attempt = 0; ; attempt++)
+        {
+            try
+            {
+                var table = NewServersTable();
+                table.ReadXml(ServersXml);
+                return table;
+            }
+            catch (Exception) when (attempt < 20)
+            {
+                Thread.Sleep(100);
+            }
+        }
     }
 
     public static int FreePort()
@@ -205,13 +216,9 @@ class GoTransferApp : IDisposable
             form.BeginInvoke(new MethodInvoker(form.Close));
             WaitFor(() => Ui(() => !Application.OpenForms.Cast<Form>().Contains(form)));
         }
-        for (int i = 0; i < 30 && !closed.IsCompleted && !Main.IsDisposed; i++)
-        {
-            UiThread.Invoke(() => { if (!Main.IsDisposed) Main.Close(); });
-            closed.Wait(1000);
-        }
-        if (!closed.Wait(2000))
-            UiThread.Invoke(Application.ExitThread);
+        // A dialog's loop that is still ending can swallow the close: ask again until the window's loop ends.
+        for (int i = 0; i < 30 && !closed.Wait(i == 0 ? 0 : 1000); i++)
+            UiThread.Invoke(() => { if (!Main.IsDisposed) Main.Close(); else Application.ExitThread(); });
         Assert.True(closed.Wait(30000));
     }
 }

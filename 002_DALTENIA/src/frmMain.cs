@@ -40,11 +40,11 @@ namespace DALTENIA
         private KryptonRibbon ribbon;
 
         internal KryptonRibbonGroup KRGrpEditServers, KRGrpServerLogon, rbGrpEditUsers, rbGrpUsersEmails,
-            rbGrpDownloadTransfer, rbGrpDownloadedFiles, rbGrpPanel, rbGrpPayments;
+            rbGrpDownloadTransfer, rbGrpDownloadedFiles, rbGrpUploads, rbGrpPanel, rbGrpPayments;
 
         internal KryptonRibbonGroupButton rbtnAddServer, rbtnModifyServer, rbtnDelServer, btnServerUp, btnServerDown,
             rbtnUsersList, rbtnLogon, rbtnLogoff, rbtnAddUser, rbtnAddGuestUser, rbtnModUser, rbtnDelUser, rbtnUSendDetails,
-            rbBtnDownloadFile, rbBtnDownloadFilePin, rbBtnCancelDownload, rbBtnOpenFile, rbBtnFileProperties, rbBtnShareDownloadFile,
+            rbBtnUploadFile, rbBtnShareUploadFile, rbBtnUploadFileProperties, rbBtnDeleteUploadFile, rbBtnDownloadFile, rbBtnDownloadFilePin, rbBtnCancelDownload, rbBtnOpenFile, rbBtnFileProperties, rbBtnShareDownloadFile,
             rbtnRefreshPanel, rbtnPaymentFetchInvoice, rbtnPmtMakePaymentFullAmt, rbtnPmtMakePaymentOvrDueAmt, rbtnPmtMakePaymentSelAmt;
 
         public frmMain()
@@ -112,9 +112,18 @@ namespace DALTENIA
                 return;
             List<string> files = new List<string>(Common.FilesToUpload);
             Common.FilesToUpload.Clear();
+            ShowUploadForm(files);
+        }
+
+        /// <summary>
+        /// Opens the upload wizard with these files, or adds them to the wizard already open.
+        /// </summary>
+        internal void ShowUploadForm(List<string> files)
+        {
             if (UploadsFormBeingShown)
             {
                 _uploadForm.AddNewFiles(files.ToArray());
+                _uploadForm.Activate();
                 return;
             }
             _uploadForm = new frmUploadFile(files);
@@ -193,6 +202,10 @@ namespace DALTENIA
             this.rbtnModUser = NewButton("Modify");
             this.rbtnDelUser = NewButton("Delete");
             this.rbtnUSendDetails = NewButton("Server/login Details");
+            this.rbBtnUploadFile = NewButton("Upload");
+            this.rbBtnShareUploadFile = NewButton("Share");
+            this.rbBtnUploadFileProperties = NewButton("Properties");
+            this.rbBtnDeleteUploadFile = NewButton("Delete");
             this.rbBtnDownloadFile = NewButton("Download");
             this.rbBtnDownloadFilePin = NewButton("Download via PIN");
             this.rbBtnCancelDownload = NewButton("Cancel");
@@ -210,6 +223,7 @@ namespace DALTENIA
             this.KRGrpServerLogon = AddGroup("Server", false, rbtnUsersList, rbtnLogon, rbtnLogoff);
             this.rbGrpEditUsers = AddGroup("Users", false, rbtnAddUser, rbtnAddGuestUser, rbtnModUser, rbtnDelUser);
             this.rbGrpUsersEmails = AddGroup("Emails", false, rbtnUSendDetails);
+            this.rbGrpUploads = AddGroup("Uploads", false, rbBtnUploadFile, rbBtnShareUploadFile, rbBtnUploadFileProperties, rbBtnDeleteUploadFile);
             this.rbGrpDownloadTransfer = AddGroup("Transfer", false, rbBtnDownloadFile, rbBtnDownloadFilePin, rbBtnCancelDownload);
             this.rbGrpDownloadedFiles = AddGroup("Files", false, rbBtnOpenFile, rbBtnFileProperties, rbBtnShareDownloadFile);
             this.rbGrpPayments = AddGroup("Payments", false, rbtnPaymentFetchInvoice, rbtnPmtMakePaymentFullAmt, rbtnPmtMakePaymentOvrDueAmt, rbtnPmtMakePaymentSelAmt);

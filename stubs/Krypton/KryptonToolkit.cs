@@ -81,10 +81,12 @@ namespace ComponentFactory.Krypton.Toolkit
     public class ControlValues
     {
         private readonly Control _owner;
+        private string _text = "", _extraText;
         public ControlValues(Control owner) { _owner = owner; }
-        public string Text { get { return _owner.Text; } set { _owner.Text = value; } }
-        public string Heading { get { return _owner.Text; } set { _owner.Text = value; } }
-        public string ExtraText { get; set; }
+        public string Text { get { return _owner.Text; } set { _text = value; Show(); } }
+        public string Heading { get { return _owner.Text; } set { _text = value; Show(); } }
+        public string ExtraText { get { return _extraText; } set { _extraText = value; Show(); } }
+        private void Show() { _owner.Text = (_text + " " + (_extraText ?? "").Replace("\r\n", " ")).Trim(); }
         public Image Image { get; set; }
     }
 

@@ -35,12 +35,12 @@ namespace goTransferServer
             return ds;
         }
 
-        /// <summary>A new table of these columns; "Name:int" is an int column, the others text.</summary>
+        /// <summary>A new table of these columns, typed as the store's are.</summary>
         private static DataTable NewTable(params string[] columns)
         {
             DataTable table = new DataTable();
             foreach (string column in columns)
-                table.Columns.Add(column.Split(':')[0], column.EndsWith(":int") ? typeof(int) : typeof(string));
+                table.Columns.Add(column.Split(':')[0], Store.ColumnType(column));
             return table;
         }
 
@@ -326,25 +326,300 @@ namespace goTransferServer
         #endregion
 
         #region Uploads and downloads
-        public DataSet GetAllUploads(int userId) { throw new NotSupportedException(); }
-        public DataSet GetNewUploads(int userId, DateTime? lastRecordDate, string lastRefreshDateForDel) { throw new NotSupportedException(); }
-        public DataSet GetUploadRecordById(string fileId) { throw new NotSupportedException(); }
-        public DataSet GetUploadNotes(string fileId) { throw new NotSupportedException(); }
-        public DataSet GetAllDownloads(int userId) { throw new NotSupportedException(); }
-        public DataSet GetNewDownloads(int userId, DateTime? lastRecordDate, string lastRefreshDateForDel) { throw new NotSupportedException(); }
-        public DataSet GetFileRecordViaPin(string accessPin) { throw new NotSupportedException(); }
-        public DataSet GetFileAccessUserIDs(string fileId) { throw new NotSupportedException(); }
-        public bool CheckFileAvailable(string fileId) { throw new NotSupportedException(); }
-        public DataSet AddUpload(string fileName, string fileExt, string accessPin, string accessType, string uploadStatus, string uploadedBy, int uploadedById, string[] accessUsers, int[] accessUsersIds, string userNote, long orgSizeBytes) { throw new NotSupportedException(); }
-        public bool UpdateUpload(string fileId, int sizeKB, string sizeStr, string uploadStatus, int uploadPercentage) { throw new NotSupportedException(); }
-        public bool UpdateUpload2(string fileId, int sizeKB, string sizeStr, string uploadStatus, int uploadPercentage, int[] accessUsersIds, int uploadedById, string fileName, string fileExt, string serverName, string serverIP, int port, string passKey, string userNote, bool sendEmailToContacts) { throw new NotSupportedException(); }
-        public bool UpdateUpload3(string fileId, int sizeKB, string sizeStr, string uploadStatus, int uploadPercentage, int[] accessUsersIds, int uploadedById, string fileName, string fileExt, string serverName, string serverIP, int port, string passKey, string userNote, bool sendEmailToContacts, bool sendEmailOnNote) { throw new NotSupportedException(); }
-        public bool AddFileAccessNewUsers(string fileId, string[] accessUsers, int[] accessUsersIds, int sharedById, string sharedByName, string serverIP) { throw new NotSupportedException(); }
-        public void AddFileAccessUser(string fileId, int userId, string addedByPin) { throw new NotSupportedException(); }
-        public void AddUploadNote(string fileId, string addedBy, int addedById, DateTime? dateAdded, string note) { throw new NotSupportedException(); }
-        public void AddAutoDownloadNote(string downloadedBy, string fileId) { throw new NotSupportedException(); }
-        public bool DeleteFile(string fileId) { throw new NotSupportedException(); }
-        public string GetNewPin() { throw new NotSupportedException(); }
+        private static readonly string[] UploadColumns = { "FileId", "FileName", "FileExt", "AccessPin", "AccessType", "UploadStatus", "UploadPercentage:int", "SizeKB:int",
+            "SizeStr", "OrgSizeBytes:long", "UploadedBy", "UploadedById:int", "UploadedOn:date", "ServerName", "ServerIP" };
+        private static readonly string[] DownloadColumns = { "FileId", "FileName", "FileExt", "SizeKB:int", "UploadedBy", "UploadedOn:date", "DownloadPercent:int",
+            "DownloadStatus", "OrgSizeBytes:long", "FullPath", "ServerName", "ServerIP" };
+
+        /// <summary>The live (not deleted) upload with this id, or null.</summary>
+        private DataRow Upload(string fileId)
+        {
+            return T("Uploads").Rows.Cast<DataRow>().FirstOrDefault(u => u["FileId"].ToString() == fileId && u["DeletedOn"] is DBNull);
+        }
+
+        private IEnumerable<DataRow> Access(string fileId)
+        {
+            return T("FileAccess").Rows.Cast<DataRow>().Where(a => a["FileId"].ToString() == fileId);
+        }
+
+        private DataTable Uploads(IEnumerable<DataRow> uploads)
+        {
+            DataTable result = NewTable(UploadColumns);
+            foreach (DataRow u in uploads.OrderByDescending(u => (DateTime)u["UploadedOn"]))
+                result.Rows.Add(UploadColumns.Select(c => c.Split(':')[0]).Select(c => c.StartsWith("Server") ? "" : u[c]).ToArray());
+            return result;
+        }
+
+        /// <summary>The completed files shared with the user that became available to them at or after since, newest first.</summary>
+        private DataTable Downloads(int userId, DateTime since)
+        {
+            DataTable result = NewTable(DownloadColumns);
+            var rows = from a in T("FileAccess").Rows.Cast<DataRow>()
+                       where (int)a["UserId"] == userId
+                       let u = Upload(a["FileId"].ToString())
+                       where u != null && u["UploadStatus"].ToString() == "Uploaded"
+                       let available = new[] { (DateTime)u["UploadedOn"], (DateTime)a["AddedOn"] }.Max()
+                       where available >= since
+                       orderby available descending
+                       select u;
+            foreach (DataRow u in rows.Distinct())
+                result.Rows.Add(u["FileId"], u["FileName"], u["FileExt"], u["SizeKB"], u["UploadedBy"], u["UploadedOn"], 0, "Available to Download", u["OrgSizeBytes"], "", "", "");
+            return result;
+        }
+
+        /// <summary>The ids of files deleted on or after the given day ("" or unreadable: any day).</summary>
+        private DataTable Deleted(string sinceDay)
+        {
+            DateTime since;
+            DateTime.TryParse(sinceDay, out since);
+            DataTable result = NewTable("FileId");
+            foreach (DataRow u in T("Uploads").Rows)
+                if (!(u["DeletedOn"] is DBNull) && (DateTime)u["DeletedOn"] >= since.Date)
+                    result.Rows.Add(u["FileId"]);
+            return result;
+        }
+
+        private static DateTime Since(DateTime? lastRecordDate)
+        {
+            return lastRecordDate.HasValue ? lastRecordDate.Value.ToLocalTime() : DateTime.MinValue;
+        }
+
+        private void Note(string fileId, string note, string addedBy)
+        {
+            T("Notes").Rows.Add(fileId, note, addedBy, DateTime.Now);
+        }
+
+        private string Now()
+        {
+            return DateTime.Now.ToString("dd MMM yyyy HH:mm");
+        }
+
+        /// <summary>Tells the uploader of a note on their file, when they asked for it.</summary>
+        private void MailUploader(DataRow upload, string note)
+        {
+            DataRow uploader = User((int)upload["UploadedById"]);
+            if (upload["SendEmailOnNote"].ToString() == "1" && uploader != null)
+                _store.Mail(uploader["Email"].ToString(), "goTransfer: " + upload["FileName"] + upload["FileExt"], note);
+        }
+
+        private void AddAccess(string fileId, IEnumerable<int> userIds)
+        {
+            foreach (int userId in userIds.Distinct().Where(id => !Access(fileId).Any(a => (int)a["UserId"] == id)))
+                T("FileAccess").Rows.Add(fileId, userId, DateTime.Now);
+        }
+
+        public DataSet GetAllUploads(int userId)
+        {
+            lock (_store) return Result(Uploads(T("Uploads").Select("UploadedById=" + userId + " AND DeletedOn IS NULL")));
+        }
+
+        public DataSet GetNewUploads(int userId, DateTime? lastRecordDate, string lastRefreshDateForDel)
+        {
+            lock (_store)
+                return Result(Uploads(T("Uploads").Select("UploadedById=" + userId + " AND DeletedOn IS NULL").Where(u => (DateTime)u["UploadedOn"] >= Since(lastRecordDate))),
+                    Deleted(lastRefreshDateForDel));
+        }
+
+        public DataSet GetUploadRecordById(string fileId)
+        {
+            lock (_store) return Result(Uploads(new[] { Upload(fileId) }.Where(u => u != null)));
+        }
+
+        public DataSet GetUploadNotes(string fileId)
+        {
+            lock (_store)
+                return Result(Select(T("Notes"), Upload(fileId) == null ? "FALSE" : "FileId='" + fileId.Replace("'", "''") + "'", "Note", "AddedBy", "DateAdded"));
+        }
+
+        public DataSet GetAllDownloads(int userId)
+        {
+            lock (_store) return Result(Downloads(userId, DateTime.MinValue));
+        }
+
+        public DataSet GetNewDownloads(int userId, DateTime? lastRecordDate, string lastRefreshDateForDel)
+        {
+            lock (_store) return Result(Downloads(userId, Since(lastRecordDate)), Deleted(lastRefreshDateForDel));
+        }
+
+        public DataSet GetFileRecordViaPin(string accessPin)
+        {
+            lock (_store)
+            {
+                DataTable result = NewTable(DownloadColumns);
+                foreach (DataRow u in T("Uploads").Rows)
+                    if (u["AccessPin"].ToString() == accessPin && u["AccessType"].ToString() == "ContactsOrPin" && u["DeletedOn"] is DBNull && u["UploadStatus"].ToString() == "Uploaded")
+                        result.Rows.Add(u["FileId"], u["FileName"], u["FileExt"], u["SizeKB"], u["UploadedBy"], u["UploadedOn"], 0, "Available to Download", u["OrgSizeBytes"], "", "", "");
+                return Result(result);
+            }
+        }
+
+        public DataSet GetFileAccessUserIDs(string fileId)
+        {
+            lock (_store)
+            {
+                DataTable result = NewTable("UserId:int");
+                foreach (DataRow a in Access(fileId))
+                    result.Rows.Add(a["UserId"]);
+                return Result(result);
+            }
+        }
+
+        public bool CheckFileAvailable(string fileId)
+        {
+            lock (_store)
+            {
+                DataRow u = Upload(fileId);
+                return u != null && u["UploadStatus"].ToString() == "Uploaded" && System.IO.File.Exists(System.IO.Path.Combine(_store.FilesFolder, fileId.Trim() + "._zip"));
+            }
+        }
+
+        public DataSet AddUpload(string fileName, string fileExt, string accessPin, string accessType, string uploadStatus, string uploadedBy, int uploadedById, string[] accessUsers, int[] accessUsersIds, string userNote, long orgSizeBytes)
+        {
+            lock (_store)
+            {
+                string fileId = Guid.NewGuid().ToString();
+                if (accessPin == "" && accessType == "ContactsOrPin")
+                    accessPin = GetNewPin();
+                T("Uploads").Rows.Add(fileId, fileName, fileExt, accessPin, accessType, uploadStatus, 0, 0, "", orgSizeBytes, uploadedBy, uploadedById, DateTime.Now, "0", null);
+                AddAccess(fileId, accessUsersIds);
+                Note(fileId, "Uploaded by " + uploadedBy + " on " + Now(), "System");
+                if (!string.IsNullOrEmpty(userNote))
+                    Note(fileId, userNote, uploadedBy);
+                Save();
+                return GetUploadRecordById(fileId);
+            }
+        }
+
+        public bool UpdateUpload(string fileId, int sizeKB, string sizeStr, string uploadStatus, int uploadPercentage)
+        {
+            lock (_store)
+            {
+                DataRow u = Upload(fileId);
+                if (u == null)
+                    throw new Exception("This file is deleted.");
+                u["SizeKB"] = sizeKB;
+                u["SizeStr"] = sizeStr;
+                u["UploadStatus"] = uploadStatus;
+                u["UploadPercentage"] = uploadPercentage;
+                if (uploadStatus == "Uploaded")
+                    u["UploadedOn"] = DateTime.Now;
+                Save();
+                return true;
+            }
+        }
+
+        public bool UpdateUpload2(string fileId, int sizeKB, string sizeStr, string uploadStatus, int uploadPercentage, int[] accessUsersIds, int uploadedById, string fileName, string fileExt, string serverName, string serverIP, int port, string passKey, string userNote, bool sendEmailToContacts)
+        {
+            return UpdateUpload3(fileId, sizeKB, sizeStr, uploadStatus, uploadPercentage, accessUsersIds, uploadedById, fileName, fileExt, serverName, serverIP, port, passKey, userNote, sendEmailToContacts, false);
+        }
+
+        /// <summary>
+        /// The final update. With sendEmailToContacts each contact gets a mail with a goDownload.txt
+        /// (server, login and the file) attached.
+        /// </summary>
+        public bool UpdateUpload3(string fileId, int sizeKB, string sizeStr, string uploadStatus, int uploadPercentage, int[] accessUsersIds, int uploadedById, string fileName, string fileExt, string serverName, string serverIP, int port, string passKey, string userNote, bool sendEmailToContacts, bool sendEmailOnNote)
+        {
+            lock (_store)
+            {
+                UpdateUpload(fileId, sizeKB, sizeStr, uploadStatus, uploadPercentage);
+                Upload(fileId)["SendEmailOnNote"] = sendEmailOnNote ? "1" : "0";
+                Save();
+                DataRow uploader = User(uploadedById);
+                if (!sendEmailToContacts || uploadStatus != "Uploaded")
+                    return true;
+                foreach (DataRow contact in accessUsersIds.Where(id => id != uploadedById).Select(User).Where(c => c != null))
+                {
+                    string goDownload = goLib.Classes.Utils.GetEncryptedString(string.Join("|", serverName, serverIP, port, passKey, contact["Username"],
+                        goLib.Classes.Utils.GetDecryptedString(contact["HashPass"].ToString()), contact["UserId"], contact["IsAdmin"], fileId));
+                    _store.Mail(contact["Email"].ToString(), "New file: " + fileName + fileExt,
+                        "Dear " + contact["FirstName"] + " " + contact["Surname"] + "," + Environment.NewLine + Environment.NewLine +
+                        (uploader == null ? "" : uploader["Username"]) + " has sent you " + fileName + fileExt + " on " + serverName + "." + Environment.NewLine +
+                        (string.IsNullOrEmpty(userNote) ? "" : "Note: " + userNote + Environment.NewLine) +
+                        "Save the attached goDownload.txt in goTransfer's data folder, or open goTransfer, to download it.",
+                        "goDownload.txt", goDownload);
+                }
+                return true;
+            }
+        }
+
+        public bool AddFileAccessNewUsers(string fileId, string[] accessUsers, int[] accessUsersIds, int sharedById, string sharedByName, string serverIP)
+        {
+            lock (_store)
+            {
+                if (Upload(fileId) == null)
+                    throw new Exception("This file is deleted.");
+                AddAccess(fileId, accessUsersIds);
+                Note(fileId, "Shared by " + sharedByName + " on " + Now(), "System");
+                Save();
+                return true;
+            }
+        }
+
+        public void AddFileAccessUser(string fileId, int userId, string addedByPin)
+        {
+            lock (_store)
+            {
+                if (Upload(fileId) == null || Access(fileId).Any(a => (int)a["UserId"] == userId))
+                    throw new Exception("This file is already added in list");
+                AddAccess(fileId, new[] { userId });
+                Save();
+            }
+        }
+
+        public void AddUploadNote(string fileId, string addedBy, int addedById, DateTime? dateAdded, string note)
+        {
+            lock (_store)
+            {
+                DataRow upload = Upload(fileId);
+                if (upload == null)
+                    throw new Exception("This file is deleted.");
+                T("Notes").Rows.Add(fileId, note, addedBy, dateAdded ?? DateTime.Now);
+                if (addedById != (int)upload["UploadedById"])
+                    MailUploader(upload, addedBy + " added a note: " + note);
+                Save();
+            }
+        }
+
+        public void AddAutoDownloadNote(string downloadedBy, string fileId)
+        {
+            lock (_store)
+            {
+                DataRow upload = Upload(fileId);
+                if (upload == null)
+                    return;
+                string note = "Downloaded by " + downloadedBy + " on " + Now();
+                Note(fileId, note, "System");
+                MailUploader(upload, note);
+                Save();
+            }
+        }
+
+        public bool DeleteFile(string fileId)
+        {
+            lock (_store)
+            {
+                DataRow upload = Upload(fileId);
+                if (upload == null)
+                    return false;
+                upload["DeletedOn"] = DateTime.Now;
+                System.IO.File.Delete(System.IO.Path.Combine(_store.FilesFolder, fileId.Trim() + "._zip"));
+                Save();
+                return true;
+            }
+        }
+
+        public string GetNewPin()
+        {
+            lock (_store)
+            {
+                Random random = new Random();
+                string pin;
+                do
+                    pin = random.Next(100000, 1000000).ToString();
+                while (T("Uploads").Rows.Cast<DataRow>().Any(u => u["AccessPin"].ToString() == pin && u["DeletedOn"] is DBNull));
+                return pin;
+            }
+        }
         #endregion
 
         #region Server

@@ -29,6 +29,10 @@ namespace goTransferServer
             Table("Users", "UserId++", "UserTypeId:int", "TitleId:int", "FirstName", "Surname", "CompanyId:int", "Email", "Username", "HashPass", "IsAdmin", "CanAddGuest", "AddedById:int");
             Table("GroupMembers", "GroupId:int", "UserId:int");
             Table("GuestAccess", "GuestId:int", "StaffId:int");
+            Table("Uploads", "FileId", "FileName", "FileExt", "AccessPin", "AccessType", "UploadStatus", "UploadPercentage:int", "SizeKB:int", "SizeStr", "OrgSizeBytes:long",
+                "UploadedBy", "UploadedById:int", "UploadedOn:date", "SendEmailOnNote", "DeletedOn:date");
+            Table("FileAccess", "FileId", "UserId:int", "AddedOn:date");
+            Table("Notes", "FileId", "Note", "AddedBy", "DateAdded:date");
 
             if (File.Exists(_file))
             {
@@ -50,14 +54,14 @@ namespace goTransferServer
         }
 
         /// <summary>
-        /// Columns are text unless named "Name:int"; "Name++" is an int that numbers new rows.
+        /// Columns are text unless named "Name:int", "Name:long" or "Name:date"; "Name++" is an int that numbers new rows.
         /// </summary>
         private void Table(string name, params string[] columns)
         {
             DataTable table = Data.Tables.Add(name);
             foreach (string column in columns)
             {
-                DataColumn c = table.Columns.Add(column.Split(':')[0].TrimEnd('+'), column.Contains(":int") || column.EndsWith("++") ? typeof(int) : typeof(string));
+                DataColumn c = table.Columns.Add(column.Split(':')[0].TrimEnd('+'), ColumnType(column));
                 if (column.EndsWith("++"))
                 {
                     c.AutoIncrement = true;
@@ -65,6 +69,12 @@ namespace goTransferServer
                     c.Unique = true;
                 }
             }
+        }
+
+        public static Type ColumnType(string column)
+        {
+            return column.EndsWith(":int") || column.EndsWith("++") ? typeof(int) : column.EndsWith(":long") ? typeof(long)
+                : column.EndsWith(":date") ? typeof(DateTime) : typeof(string);
         }
 
         public void Save()

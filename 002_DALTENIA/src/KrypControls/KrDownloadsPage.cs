@@ -1078,7 +1078,7 @@ namespace DALTENIA.KrypControls
         /// Returns the ids of users with access to the file, joined by commas, for example
         /// "3,7,12". Returns "" on a server error or an unexpected table count.
         /// </summary>
-        private string GetFileAccessUserIDs(string serverIP,string fileId)
+        internal string GetFileAccessUserIDs(string serverIP,string fileId)
         {
             var userIds = "";
             var oServer = (DALTENIA.DAC.Servers)DALTENIA.frmMain.instance.HT_Servers[serverIP];
