@@ -26,6 +26,11 @@ class GoTransferServer : IDisposable
         process.StandardOutput.ReadLine();
     }
 
+    public int ProcessId
+    {
+        get { return process.Id; }
+    }
+
     public void Stop()
     {
         process.Kill();

@@ -28,10 +28,15 @@ public class UploadJobsTests : IDisposable
     /// <summary>Starts goTransfer as the command line "goTransfer.exe files..." does; with files the wizard opens.</summary>
     GoTransferApp Start(params string[] files)
     {
+        return Start(server.Saved("Office", "admin", "admin", true), folder, files);
+    }
+
+    internal static GoTransferApp Start(string[] saved, string folder, params string[] files)
+    {
         var filesToUpload = (System.Collections.Generic.List<string>)typeof(frmMain).Assembly.GetType("DALTENIA.Common")
             .GetField("FilesToUpload", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
         filesToUpload.AddRange(files.Select(f => Path.Combine(folder, f)));
-        return new GoTransferApp(server.Saved("Office", "admin", "admin", true));
+        return new GoTransferApp(saved);
     }
 
     static DataTable Uploads(GoTransferApp app)
@@ -44,7 +49,7 @@ public class UploadJobsTests : IDisposable
         return (string[])wizard.Invoke(new Func<string[]>(() => Get<DataGridView>(wizard, "grdFiles").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToArray()));
     }
 
-    static void MoveContact(Form form, string username)
+    internal static void MoveContact(Form form, string username)
     {
         WaitFor(() => (bool)form.Invoke(new Func<bool>(() =>
         {
@@ -67,8 +72,8 @@ public class UploadJobsTests : IDisposable
         WaitFor(() => guest.IsDisposed);
     }
 
-    /// <summary>Goes through the wizard's pages: files, contacts (carol and optionally a new guest), notes.</summary>
-    static string Upload(GoTransferApp app, string password = null, bool newGuest = false)
+    /// <summary>Goes through the wizard's pages: files, contacts (carol, or the one named, and optionally a new guest), notes.</summary>
+    internal static string Upload(GoTransferApp app, string password = null, bool newGuest = false, string contact = "carol")
     {
         var wizard = WaitForForm<frmUploadFile>();
         WaitFor(() => FilesInWizard(wizard).Length > 0);
@@ -82,7 +87,7 @@ public class UploadJobsTests : IDisposable
             WaitFor(() => options.IsDisposed);
         }
         ClickButton(wizard, "Next");
-        MoveContact(wizard, "carol");
+        MoveContact(wizard, contact);
         if (newGuest)
         {
             ClickButton(wizard, "New Guest");

@@ -817,7 +817,7 @@ namespace DALTENIA.KrypControls
                    
                     this.Invoke(new MethodInvoker(() =>
                         {
-                            if (DGViewFiles.SelectedRows.Count == 1 &
+                            if (DGViewFiles.SelectedRows.Count == 1 &&
                                 DGViewFiles.SelectedRows[0].Cells[FileId.Name].Value.ToString() !=
                                 DALTENIA.frmMain.instance._fileToBeSelectedInDownloadsOnAppStart)
                             {
@@ -985,7 +985,7 @@ namespace DALTENIA.KrypControls
                 {
                     this.Invoke(new MethodInvoker(() =>
                         {
-                            if (DGViewFiles.SelectedRows.Count == 1 &
+                            if (DGViewFiles.SelectedRows.Count == 1 &&
                                 DGViewFiles.SelectedRows[0].Cells[FileId.Name].Value.ToString() !=
                                 DALTENIA.frmMain.instance._fileToBeSelectedInDownloadsOnAppStart)
                             {
@@ -1536,7 +1536,7 @@ namespace DALTENIA.KrypControls
 
 
             //check if already file in grid is selected, show another one
-            if (!reqFromAutoRefreshAndDownload & DGViewFiles.SelectedRows.Count == 1 &
+            if (!reqFromAutoRefreshAndDownload && DGViewFiles.SelectedRows.Count == 1 &&
                 DGViewFiles.SelectedRows[0].Cells[FileId.Name].Value.ToString() != fileId)
             {
                 var gridRowIndex = -1;
@@ -1646,7 +1646,7 @@ namespace DALTENIA.KrypControls
                                 row["DownloadStatus"] = "Downloading...";
                                 row["DownloadPercent"] = t.ProgressValue;
 
-                                if (DGViewFiles.SelectedRows.Count == 1 &
+                                if (DGViewFiles.SelectedRows.Count == 1 &&
                                     DGViewFiles.SelectedRows[0].Cells[FileId.Name].Value.ToString() == fileId)
                                 {
                                     DoProgressPanelDownloading_Settings(downloadStartedAtTime);
@@ -1778,7 +1778,7 @@ namespace DALTENIA.KrypControls
                                                     }
                                                     worker.ReportProgress(percent, "Uncompressing...");
 
-                                                    if (DGViewFiles.SelectedRows.Count == 1 &
+                                                    if (DGViewFiles.SelectedRows.Count == 1 &&
                                                         DGViewFiles.SelectedRows[0].Cells[FileId.Name].Value.ToString() == fileId)
                                                     {
                                                         this.BeginInvoke(new MethodInvoker(() =>
@@ -1803,7 +1803,7 @@ namespace DALTENIA.KrypControls
                                                 {
                                                     this.BeginInvoke(new MethodInvoker(() =>
                                                     {
-                                                        if (DGViewFiles.SelectedRows.Count == 1 &
+                                                        if (DGViewFiles.SelectedRows.Count == 1 &&
                                                             DGViewFiles.SelectedRows[0].Cells[FileId.Name].Value.ToString() == fileId)
                                                         {
                                                             prgTransfer.Minimum = 0;

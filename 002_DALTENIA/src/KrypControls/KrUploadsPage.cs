@@ -44,6 +44,7 @@ namespace DALTENIA.KrypControls
             AddColumn(new DataGridViewTextBoxColumn(), "FileExt", "FileExt", "Type");
             AddColumn(new DataGridViewTextBoxColumn(), "FileSize", "SizeKB", "Size").DefaultCellStyle.Format = "###,### KB";
             AddColumn(new DataGridViewTextBoxColumn(), "colUploadedOn", "UploadedOn", "Uploaded On").DefaultCellStyle.Format = "dd MMM yy HH:mm";
+            AddColumn(new DataGridViewTextBoxColumn(), "colAccessPin", "AccessPin", "PIN");
             AddColumn(new DataGridViewProgressColumn(), "colUploadProgress", "UploadPercentage", "Progress");
             AddColumn(new DataGridViewTextBoxColumn(), "colUploadStatus", "UploadStatus", "Status").AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             this.krPanel.Panel.Controls.Add(this.DGViewUploads);
