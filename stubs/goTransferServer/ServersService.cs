@@ -363,8 +363,14 @@ namespace goTransferServer
                        orderby available descending
                        select u;
             foreach (DataRow u in rows.Distinct())
-                result.Rows.Add(u["FileId"], u["FileName"], u["FileExt"], u["SizeKB"], u["UploadedBy"], u["UploadedOn"], 0, "Available to Download", u["OrgSizeBytes"], "", "", "");
+                AddDownload(result, u);
             return result;
+        }
+
+        /// <summary>A row of the downloads schema for the upload, as the server sends it: not yet downloaded.</summary>
+        private static void AddDownload(DataTable result, DataRow u)
+        {
+            result.Rows.Add(u["FileId"], u["FileName"], u["FileExt"], u["SizeKB"], u["UploadedBy"], u["UploadedOn"], 0, "Available to Download", u["OrgSizeBytes"], "", "", "");
         }
 
         /// <summary>The ids of files deleted on or after the given day ("" or unreadable: any day).</summary>
@@ -448,7 +454,7 @@ namespace goTransferServer
                 DataTable result = NewTable(DownloadColumns);
                 foreach (DataRow u in T("Uploads").Rows)
                     if (u["AccessPin"].ToString() == accessPin && u["AccessType"].ToString() == "ContactsOrPin" && u["DeletedOn"] is DBNull && u["UploadStatus"].ToString() == "Uploaded")
-                        result.Rows.Add(u["FileId"], u["FileName"], u["FileExt"], u["SizeKB"], u["UploadedBy"], u["UploadedOn"], 0, "Available to Download", u["OrgSizeBytes"], "", "", "");
+                        AddDownload(result, u);
                 return Result(result);
             }
         }
@@ -521,9 +527,10 @@ namespace goTransferServer
         {
             lock (_store)
             {
+                DataRow upload = Upload(fileId);
+                if (upload != null)
+                    upload["SendEmailOnNote"] = sendEmailOnNote ? "1" : "0";
                 UpdateUpload(fileId, sizeKB, sizeStr, uploadStatus, uploadPercentage);
-                Upload(fileId)["SendEmailOnNote"] = sendEmailOnNote ? "1" : "0";
-                Save();
                 DataRow uploader = User(uploadedById);
                 if (!sendEmailToContacts || uploadStatus != "Uploaded")
                     return true;
