@@ -49,7 +49,7 @@ public class DownloadJobsTests : IDisposable
     GoTransferApp Admin()
     {
         var app = new GoTransferApp(server.Saved("Office", "admin", "admin", true));
-        Click(app.Ui(() => All(Get<Control>(app.Main, "pnlModulesNav")).First(c => c.Text == "Downloads")));
+        app.ShowModule("Downloads", "_downloadsPage");
         WaitFor(() => app.Ui(() => Get<bool>(Page(app), "_dtAllDownloadsFilled")));
         return app;
     }

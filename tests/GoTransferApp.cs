@@ -42,7 +42,8 @@ class GoTransferApp : IDisposable
         closed = UiThread.Run(() => new frmMain(), out Main);
         try
         {
-            WaitFor(() => Ui(() => Get<Control>(Main, "pnlModulesNav").Enabled));
+            // The navigation is enabled from the start too: wait until Load has shown the Servers page and its load has ended.
+            WaitFor(() => Ui(() => Get<object>(Main, "_activePage") != null && Get<Control>(Main, "pnlModulesNav").Enabled));
         }
         catch
         {
@@ -112,6 +113,18 @@ class GoTransferApp : IDisposable
     public static void Click(Control button)
     {
         button.BeginInvoke(new MethodInvoker(() => ((IButtonControl)button).PerformClick()));
+    }
+
+    /// <summary>Clicks the module's button in the navigation panel, again if its page is not shown yet.</summary>
+    public void ShowModule(string text, string page)
+    {
+        var button = Ui(() => All(Get<Control>(Main, "pnlModulesNav")).First(c => c.Text == text));
+        WaitFor(() =>
+        {
+            Click(button);
+            Thread.Sleep(500);
+            return Ui(() => Get<object>(Main, "_activePage") == Get<object>(Main, page));
+        });
     }
 
     public void ClickRibbon(string name)
@@ -216,9 +229,6 @@ class GoTransferApp : IDisposable
             form.BeginInvoke(new MethodInvoker(form.Close));
             WaitFor(() => Ui(() => !Application.OpenForms.Cast<Form>().Contains(form)));
         }
-        // A dialog's loop that is still ending can swallow the close: ask again until the window's loop ends.
-        for (int i = 0; i < 30 && !closed.Wait(i == 0 ? 0 : 1000); i++)
-            UiThread.Invoke(() => { if (!Main.IsDisposed) Main.Close(); else Application.ExitThread(); });
-        Assert.True(closed.Wait(30000));
+        Assert.True(UiThread.Close(Main, closed));
     }
 }

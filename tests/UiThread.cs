@@ -12,6 +12,8 @@ static class UiThread
 {
     static readonly BlockingCollection<Action> jobs = new BlockingCollection<Action>();
     static readonly Control marshal;
+    static ApplicationContext context;
+    static Form current;
 
     static UiThread()
     {
@@ -31,12 +33,6 @@ static class UiThread
         marshal = control;
     }
 
-    /// <summary>Runs the action on the UI thread, whatever window is open.</summary>
-    public static void Invoke(Action action)
-    {
-        marshal.Invoke(action);
-    }
-
     /// <summary>Creates the window on the UI thread and runs it; the task ends when its message loop does.</summary>
     public static Task Run<T>(Func<T> create, out T window) where T : Form
     {
@@ -46,17 +42,42 @@ static class UiThread
         {
             var form = create();
             form.Handle.ToString();
+            context = new ApplicationContext(form);
+            current = form;
             created.Add(form);
             try
             {
-                Application.Run(form);
+                Application.Run(context);
             }
             finally
             {
+                current = null;
                 closed.SetResult(true);
             }
         });
-        window = created.Take();
+        if (!created.TryTake(out window, 60000))
+            throw new TimeoutException("The previous window's loop is still running");
         return closed.Task;
+    }
+
+    /// <summary>Disposes the window and waits until its loop has ended. Mono posts the quit to the main form,
+    /// and a dialog's loop that was still ending may have taken it: then the quit is posted again, but only
+    /// from within this window's own loop, so that no later window receives it.</summary>
+    public static bool Close(Form window, Task closed)
+    {
+        for (int i = 0; i < 30 && !closed.Wait(i == 0 ? 0 : 1000); i++)
+            marshal.BeginInvoke(new MethodInvoker(() =>
+            {
+                if (current != window)
+                    return;
+                if (!window.IsDisposed)
+                    window.Dispose();
+                else
+                {
+                    context.MainForm = null;
+                    Application.ExitThread();
+                }
+            }));
+        return closed.Wait(30000);
     }
 }

@@ -18,7 +18,7 @@ public class UpgradeManagerTests : IDisposable
     // FrmMain as its Load joins it to UpgMgr, with the values Load takes from the command line.
     class Window : FrmMain
     {
-        public readonly List<string> Texts = new List<string>();
+        public readonly System.Collections.Concurrent.ConcurrentQueue<string> Texts = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
         public Window(string target, string main)
         {
@@ -27,7 +27,7 @@ public class UpgradeManagerTests : IDisposable
             ProcessId = -1;
             UpgManager = new UpgMgr(target, new Version("1.0.3.0"));
             foreach (var name in new[] { "lblStatus", "lblUpgrades", "lblAvailableVer" })
-                Get<Control>(name).TextChanged += (s, e) => Texts.Add(((Control)s).Text);
+                Get<Control>(name).TextChanged += (s, e) => Texts.Enqueue(((Control)s).Text);
         }
 
         public T Get<T>(string name)
@@ -183,8 +183,7 @@ public class UpgradeManagerTests : IDisposable
 
     public void Dispose()
     {
-        if (!closed.IsCompleted)
-            window.Invoke(new MethodInvoker(window.Dispose));
+        UiThread.Close(window, closed);
         if (host != null)
         {
             Signal("CONT");

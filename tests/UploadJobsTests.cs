@@ -113,7 +113,7 @@ public class UploadJobsTests : IDisposable
 
     void ShowUploadsPage(GoTransferApp app)
     {
-        Click(app.Ui(() => All(Get<Control>(app.Main, "pnlModulesNav")).First(c => c.Text == "Uploads")));
+        app.ShowModule("Uploads", "_uploadsPage");
         WaitFor(() => app.Ui(() => Get<Control>(app.Main, "rbBtnDeleteUploadFile").Visible));
         var grid = Get<DataGridView>(Get<object>(app.Main, "_uploadsPage"), "DGViewUploads");
         if (app.Ui(() => grid.Rows.Count) > 0)
