@@ -102,6 +102,12 @@ public class ServerJobsTests : IDisposable
     frmUserAddModify FillUser(GoTransferApp app, string button, string username)
     {
         app.ClickRibbon(button);
+        return FillUser(username);
+    }
+
+    /// <summary>Fills the open user dialog for a new user with this username and the password pw1.</summary>
+    internal static frmUserAddModify FillUser(string username)
+    {
         var form = WaitForForm<frmUserAddModify>();
         SetText(form, "txtFirstName", "Dan");
         SetText(form, "txtSurname", "Smith");

@@ -60,18 +60,6 @@ public class UploadJobsTests : IDisposable
         ClickButton(form, ">");
     }
 
-    static void FillGuest(string username)
-    {
-        var guest = WaitForForm<frmUserAddModify>();
-        SetText(guest, "txtFirstName", "Gina");
-        SetText(guest, "txtSurname", "Guest");
-        SetText(guest, "txtEmail", username + "@mail.example");
-        SetText(guest, "txtUsername", username);
-        SetText(guest, "txtPassword", "pw2");
-        ClickButton(guest, "Save");
-        WaitFor(() => guest.IsDisposed);
-    }
-
     /// <summary>Goes through the wizard's pages: files, contacts (carol, or the one named, and optionally a new guest), notes.</summary>
     internal static string Upload(GoTransferApp app, string password = null, bool newGuest = false, string contact = "carol")
     {
@@ -91,7 +79,9 @@ public class UploadJobsTests : IDisposable
         if (newGuest)
         {
             ClickButton(wizard, "New Guest");
-            FillGuest("gina");
+            var guest = ServerJobsTests.FillUser("gina");
+            ClickButton(guest, "Save");
+            WaitFor(() => guest.IsDisposed);
         }
         ClickButton(wizard, "Next");
         ClickButton(wizard, "Upload");

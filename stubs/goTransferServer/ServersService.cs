@@ -390,9 +390,15 @@ namespace goTransferServer
             return lastRecordDate.HasValue ? lastRecordDate.Value.ToLocalTime() : DateTime.MinValue;
         }
 
-        private void Note(string fileId, string note, string addedBy)
+        private void Note(string fileId, string note, string addedBy, DateTime? dateAdded = null)
         {
-            T("Notes").Rows.Add(fileId, note, addedBy, DateTime.Now);
+            T("Notes").Rows.Add(fileId, note, addedBy, dateAdded ?? DateTime.Now);
+        }
+
+        /// <summary>Where the upload's archive is kept.</summary>
+        private string Archive(string fileId)
+        {
+            return System.IO.Path.Combine(_store.FilesFolder, fileId.Trim() + "._zip");
         }
 
         private string Now()
@@ -475,7 +481,7 @@ namespace goTransferServer
             lock (_store)
             {
                 DataRow u = Upload(fileId);
-                return u != null && u["UploadStatus"].ToString() == "Uploaded" && System.IO.File.Exists(System.IO.Path.Combine(_store.FilesFolder, fileId.Trim() + "._zip"));
+                return u != null && u["UploadStatus"].ToString() == "Uploaded" && System.IO.File.Exists(Archive(fileId));
             }
         }
 
@@ -580,7 +586,7 @@ namespace goTransferServer
                 DataRow upload = Upload(fileId);
                 if (upload == null)
                     throw new Exception("This file is deleted.");
-                T("Notes").Rows.Add(fileId, note, addedBy, dateAdded ?? DateTime.Now);
+                Note(fileId, note, addedBy, dateAdded);
                 if (addedById != (int)upload["UploadedById"])
                     MailUploader(upload, addedBy + " added a note: " + note);
                 Save();
@@ -609,7 +615,7 @@ namespace goTransferServer
                 if (upload == null)
                     return false;
                 upload["DeletedOn"] = DateTime.Now;
-                System.IO.File.Delete(System.IO.Path.Combine(_store.FilesFolder, fileId.Trim() + "._zip"));
+                System.IO.File.Delete(Archive(fileId));
                 Save();
                 return true;
             }
