@@ -34,11 +34,25 @@ public class ServersPageTests
             }));
             ClickButton(dialog, "Save");
             WaitFor(() => app.Column(app.ServersGrid, "ServerName").Contains("Gamma"));
+            // With no saved list at the start, the grid takes clicks once a server is added.
+            Assert.True(app.Ui(() => app.ServersGrid.Enabled));
             var saved = SavedServers().Rows[0];
             Assert.Equal("Gamma", saved["ServerName"]);
             Assert.NotEqual("secret", saved["Password"]);
             Assert.Equal("secret", goLib.Classes.Utils.GetDecryptedString((string)saved["Password"]));
             Assert.Equal("Offline", saved["ServerStatus"]);
+        }
+    }
+
+    [Fact]
+    public void RefreshWorksAgainAfterLeavingDownloads()
+    {
+        using (var app = new GoTransferApp())
+        {
+            // With no server the downloads page's Refresh command stays disabled.
+            app.ShowModule("Downloads", "_downloadsPage");
+            app.ShowModule("Servers", "_serversPanel");
+            Assert.True(app.Ui(() => Get<System.Windows.Forms.Control>(app.Main, "rbtnRefreshPanel").Enabled));
         }
     }
 

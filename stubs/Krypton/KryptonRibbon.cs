@@ -32,10 +32,15 @@ namespace ComponentFactory.Krypton.Ribbon
         public Control.ControlCollection Items { get { return _items.Controls; } }
     }
 
-    /// <summary>Shows its KryptonCommand's text and Enabled, and runs the command when clicked.</summary>
+    /// <summary>
+    /// Shows its KryptonCommand's text and Enabled, and runs the command when clicked; with no
+    /// command it shows its own Enabled and Text.
+    /// </summary>
     public class KryptonRibbonGroupButton : Button
     {
         private KryptonCommand _command;
+        private bool _enabled = true;
+        private string _text = "";
 
         public KryptonRibbonGroupButton()
         {
@@ -46,25 +51,25 @@ namespace ComponentFactory.Krypton.Ribbon
         public Image ImageLarge { get; set; }
         public Image ImageSmall { get; set; }
 
+        public new bool Enabled { get { return _enabled; } set { _enabled = value; ShowState(null, null); } }
+        public new string Text { get { return _text; } set { _text = value; ShowState(null, null); } }
+
         public KryptonCommand KryptonCommand
         {
             get { return _command; }
             set
             {
-                if (_command != null) _command.PropertyChanged -= Command_PropertyChanged;
+                if (_command != null) _command.PropertyChanged -= ShowState;
                 _command = value;
-                if (_command != null)
-                {
-                    _command.PropertyChanged += Command_PropertyChanged;
-                    Command_PropertyChanged(null, null);
-                }
+                if (_command != null) _command.PropertyChanged += ShowState;
+                ShowState(null, null);
             }
         }
 
-        private void Command_PropertyChanged(object sender, EventArgs e)
+        private void ShowState(object sender, EventArgs e)
         {
-            Enabled = _command.Enabled;
-            Text = (_command.TextLine1 + " " + _command.TextLine2).Trim();
+            base.Enabled = _command != null ? _command.Enabled : _enabled;
+            base.Text = _command != null ? (_command.TextLine1 + " " + _command.TextLine2).Trim() : _text;
         }
 
         protected override void OnClick(EventArgs e)

@@ -721,7 +721,7 @@ namespace DALTENIA.KrypControls
                 CheckForAutoConfigServerForNewUser();
 
                 // Connecting runs in the background only when there is a saved list. With none,
-                // only navigation, refresh and Add are re-enabled.
+                // only navigation, refresh, Add and the grid are re-enabled.
                 if (_serverXMLExists)
                 {
                     bgwServerLoad.RunWorkerAsync();
@@ -730,6 +730,7 @@ namespace DALTENIA.KrypControls
                 {
                     frmMain.instance.pnlModulesNav.Enabled = frmMain.instance.rbtnRefreshPanel.Enabled = true;
                     cmdAddServer.Enabled = true;
+                    DGViewServers.Enabled = true;
                     DGViewServers.DataSource = Common.TblServers;
                     frmMain.instance.checkForGTXFile();
                     frmMain.instance.checkForUploadFiles();
