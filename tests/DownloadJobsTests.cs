@@ -213,18 +213,25 @@ public class DownloadJobsTests : IDisposable
         using (var app = Admin())
         {
             var parts = Directory.GetFiles(Path.GetTempPath(), "*.part");
+            // Holds the server still as soon as the transfer is under way (watched from before the
+            // Download click, since the whole file can pass in less time than the dialog takes to
+            // close), so that Cancel meets a running download; it goes on after at most ten seconds
+            // whatever happens.
+            var held = System.Threading.Tasks.Task.Run(() =>
+            {
+                var end = DateTime.Now.AddSeconds(60);
+                while (!Directory.GetFiles(Path.GetTempPath(), "*.part").Except(parts).Any() && DateTime.Now < end)
+                    System.Threading.Thread.Sleep(0);
+                kill(server.ProcessId, SIGSTOP);
+                System.Threading.Tasks.Task.Delay(10000).ContinueWith(t => kill(server.ProcessId, SIGCONT));
+            });
             Download(app, fileId, "big");
-            // Holds the server still while the transfer is under way, so that Cancel meets a
-            // running download; it goes on after at most ten seconds whatever happens.
-            var end = DateTime.Now.AddSeconds(60);
-            while (!Directory.GetFiles(Path.GetTempPath(), "*.part").Except(parts).Any() && DateTime.Now < end)
-                System.Threading.Thread.Sleep(0);
-            kill(server.ProcessId, SIGSTOP);
-            System.Threading.Tasks.Task.Delay(10000).ContinueWith(t => kill(server.ProcessId, SIGCONT));
+            held.Wait();
             try
             {
                 app.ClickRibbon("rbBtnCancelDownload");
-                WaitFor(() => app.Ui(() => ((System.ComponentModel.BackgroundWorker)Get<System.Collections.Hashtable>(Page(app), "_htDWorkers")[fileId]).CancellationPending));
+                // A progress report already queued may notice the cancel and drop the worker first.
+                WaitFor(() => app.Ui(() => !(Get<System.Collections.Hashtable>(Page(app), "_htDWorkers")[fileId] is System.ComponentModel.BackgroundWorker worker) || worker.CancellationPending));
             }
             finally
             {
