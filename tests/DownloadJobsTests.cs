@@ -198,35 +198,69 @@ public class DownloadJobsTests : IDisposable
         }
     }
 
+    [Fact]
+    public void EnterInThePinBoxChecksNothingWhileNoServerIsOnline()
+    {
+        using (var app = Admin())
+        {
+            app.ShowModule("Servers", "_serversPanel");
+            app.Select(app.ServersGrid, 0);
+            app.ClickRibbon("rbtnLogoff");
+            WaitFor(() => app.Column(app.ServersGrid, "ServerStatus")[0] == "LoggedOff");
+            app.ShowModule("Downloads", "_downloadsPage");
+            app.ClickRibbon("rbBtnDownloadFilePin");
+            var dialog = WaitForForm<frmDownloadFilePin>();
+            SetText(dialog, "txtCheckPin", "000000");
+            var pinBox = Get<Control>(dialog, "txtCheckPin");
+            dialog.Invoke(new MethodInvoker(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pinBox, new object[] { new KeyEventArgs(Keys.Return) })));
+            Assert.Equal("Check Pin", (string)dialog.Invoke(new Func<string>(() => Get<Control>(dialog, "btnCheckPin").Text)));
+        }
+    }
+
     const int SIGCONT = 18, SIGSTOP = 19;
 
     [System.Runtime.InteropServices.DllImport("libc")]
     static extern int kill(int pid, int signal);
 
-    [Fact]
-    public void CancelStopsARunningDownloadAndTheFileCanBeDownloadedAgain()
+    /// <summary>Shares a 40 MB file of random bytes; returns its FileId.</summary>
+    string ShareBigFile()
     {
         var data = new byte[40 * 1024 * 1024];
         new Random(1).NextBytes(data);
         File.WriteAllBytes(Path.Combine(folder, "big.bin"), data);
-        var fileId = Share("big.bin");
+        return Share("big.bin");
+    }
+
+    /// <summary>Downloads the file and runs then on the server as soon as the transfer is under way
+    /// (watched from before the Download click, since the whole file can pass in less time than the
+    /// dialog takes to close).</summary>
+    static void DownloadAndThen(GoTransferApp app, string fileId, Action then)
+    {
+        var parts = Directory.GetFiles(Path.GetTempPath(), "*.part");
+        var held = System.Threading.Tasks.Task.Run(() =>
+        {
+            var end = DateTime.Now.AddSeconds(60);
+            while (!Directory.GetFiles(Path.GetTempPath(), "*.part").Except(parts).Any() && DateTime.Now < end)
+                System.Threading.Thread.Sleep(0);
+            then();
+        });
+        Download(app, fileId, "big");
+        held.Wait();
+    }
+
+    [Fact]
+    public void CancelStopsARunningDownloadAndTheFileCanBeDownloadedAgain()
+    {
+        var fileId = ShareBigFile();
         using (var app = Admin())
         {
-            var parts = Directory.GetFiles(Path.GetTempPath(), "*.part");
-            // Holds the server still as soon as the transfer is under way (watched from before the
-            // Download click, since the whole file can pass in less time than the dialog takes to
-            // close), so that Cancel meets a running download; it goes on after at most ten seconds
-            // whatever happens.
-            var held = System.Threading.Tasks.Task.Run(() =>
+            // Holds the server still, so that Cancel meets a running download; it goes on after at
+            // most ten seconds whatever happens.
+            DownloadAndThen(app, fileId, () =>
             {
-                var end = DateTime.Now.AddSeconds(60);
-                while (!Directory.GetFiles(Path.GetTempPath(), "*.part").Except(parts).Any() && DateTime.Now < end)
-                    System.Threading.Thread.Sleep(0);
                 kill(server.ProcessId, SIGSTOP);
                 System.Threading.Tasks.Task.Delay(10000).ContinueWith(t => kill(server.ProcessId, SIGCONT));
             });
-            Download(app, fileId, "big");
-            held.Wait();
             try
             {
                 app.ClickRibbon("rbBtnCancelDownload");
@@ -243,7 +277,21 @@ public class DownloadJobsTests : IDisposable
 
             Download(app, fileId, "big");
             WaitForStatus(app, fileId, "Saved As big.bin");
-            Assert.Equal(data, File.ReadAllBytes(Path.Combine(downloads, "big.bin")));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "big.bin")), File.ReadAllBytes(Path.Combine(downloads, "big.bin")));
+        }
+    }
+
+    [Fact]
+    public void LostConnectionDuringADownloadIsToldAndTheFileCanBeStartedAgain()
+    {
+        var fileId = ShareBigFile();
+        using (var app = Admin())
+        {
+            DownloadAndThen(app, fileId, server.Stop);
+            Answer("The connection was closed", "OK");
+            WaitForStatus(app, fileId, "Available to Download");
+            Assert.Equal("0", Cell(app, fileId, "DownloadPercent"));
+            WaitFor(() => app.Ui(() => Get<Control>(app.Main, "rbBtnDownloadFile").Enabled));
         }
     }
 

@@ -155,6 +155,24 @@ public class ServerJobsTests : IDisposable
     }
 
     [Fact]
+    public void AddGuestWithNoGuestGroupAsksForOne()
+    {
+        var client = server.Client();
+        foreach (System.Data.DataRow group in client.GetAllGuestsGroups().Tables[0].Rows)
+            client.DeleteGroup(Convert.ToInt32(group["GroupId"]));
+        using (var app = new GoTransferApp(server.Saved("Office", "admin", "admin", true)))
+        {
+            app.OpenUsersList();
+            var form = FillUser(app, "rbtnAddGuestUser", "gina");
+            ClickButton(form, "Save && Close");
+            Answer("Select a Guest Group", "OK");
+            ClickButton(form, "Cancel");
+            WaitFor(() => !form.Visible);
+            Assert.False(server.CanSignIn("gina", "pw1"));
+        }
+    }
+
+    [Fact]
     public void DuplicateUsernameIsRefused()
     {
         using (var app = new GoTransferApp(server.Saved("Office", "admin", "admin", true)))

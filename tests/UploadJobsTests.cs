@@ -49,6 +49,13 @@ public class UploadJobsTests : IDisposable
         return (string[])wizard.Invoke(new Func<string[]>(() => Get<DataGridView>(wizard, "grdFiles").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).ToArray()));
     }
 
+    static void Drop(Form wizard, string path)
+    {
+        var drop = new DataObject(DataFormats.FileDrop, new[] { path });
+        wizard.Invoke(new MethodInvoker(() => typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(wizard, new object[] { new DragEventArgs(drop, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) })));
+    }
+
     internal static void MoveContact(Form form, string username)
     {
         WaitFor(() => (bool)form.Invoke(new Func<bool>(() =>
@@ -168,9 +175,7 @@ public class UploadJobsTests : IDisposable
             var wizard = WaitForForm<frmUploadFile>();
             ClickButton(wizard, "Next");
             Answer("No file(s) are added to the files list.", "OK");
-            var drop = new DataObject(DataFormats.FileDrop, new[] { Path.Combine(folder, "report.txt") });
-            wizard.Invoke(new MethodInvoker(() => typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(wizard, new object[] { new DragEventArgs(drop, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) })));
+            Drop(wizard, Path.Combine(folder, "report.txt"));
             WaitFor(() => FilesInWizard(wizard).SequenceEqual(new[] { "report.txt" }));
             SetText(wizard, "txtUploadFileName", "");
             ClickButton(wizard, "Next");
@@ -187,6 +192,24 @@ public class UploadJobsTests : IDisposable
         {
             var wizard = WaitForForm<frmUploadFile>();
             WaitFor(() => FilesInWizard(wizard).OrderBy(n => n).SequenceEqual(new[] { "photos", "report.txt" }));
+            WaitFor(() => (string)wizard.Invoke(new Func<string>(() => Get<Control>(wizard, "lblFilesGridTitle").Text)) == "Files to Upload:");
+            ClickButton(wizard, "Cancel");
+            WaitFor(() => wizard.IsDisposed);
+        }
+    }
+
+    [Fact]
+    public void WizardListsOnlyTheFilesThatStillExist()
+    {
+        File.WriteAllText(Path.Combine(folder, "old.txt"), "old");
+        using (var app = Start("report.txt", "old.txt"))
+        {
+            var wizard = WaitForForm<frmUploadFile>();
+            WaitFor(() => FilesInWizard(wizard).Length == 2);
+            File.Delete(Path.Combine(folder, "old.txt"));
+            Drop(wizard, Path.Combine(folder, "photos"));
+            WaitFor(() => FilesInWizard(wizard).OrderBy(n => n).SequenceEqual(new[] { "photos", "report.txt" }));
+            WaitFor(() => (string)wizard.Invoke(new Func<string>(() => Get<Control>(wizard, "lblFilesGridTitle").Text)) == "Files to Upload:");
             ClickButton(wizard, "Cancel");
             WaitFor(() => wizard.IsDisposed);
         }

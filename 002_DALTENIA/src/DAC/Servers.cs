@@ -24,6 +24,11 @@ namespace DALTENIA.DAC
         /// ObjectNotFoundException. The client connection is kept across rebuilds.
         /// </summary>
         IServers iServer;
+
+        /// <summary>
+        /// This counts the rebuilds of the call in progress, so that a call is repeated only once.
+        /// </summary>
+        int proxyRebuilds;
         
         /// <summary>
         /// This is the lookup key for Common.TblServers and Common.SetServerStatusToOffline. It is
@@ -146,7 +151,7 @@ namespace DALTENIA.DAC
                 // ObjectNotFoundException in the message rebuilds the proxy and repeats the same
                 // call once from the top. Otherwise, a licence or refused-connection failure marks
                 // this server offline. Anything else is only recorded in ErrorMessage.
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -161,6 +166,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return false;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 // The invalid-licence case is an exact match on the whole message. The
@@ -218,7 +224,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -230,6 +236,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return false;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -262,7 +269,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -276,6 +283,7 @@ namespace DALTENIA.DAC
                         // Tables.Count before reading Tables[0].
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -303,7 +311,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -315,6 +323,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -342,7 +351,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -354,6 +363,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -381,7 +391,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -393,6 +403,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -419,7 +430,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -431,6 +442,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -462,7 +474,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -474,6 +486,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -522,7 +535,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -536,6 +549,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -562,7 +576,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -574,6 +588,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -601,7 +616,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -613,6 +628,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -641,7 +657,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -653,6 +669,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -680,7 +697,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -692,6 +709,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -718,7 +736,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -729,6 +747,7 @@ namespace DALTENIA.DAC
                     {
                         error = ex1.Message;
                     }
+                    finally { proxyRebuilds = 0; }
                     // This return keeps the offline and generic branches below from overwriting
                     // whatever ErrorMessage the retried call left behind.
                     return;
@@ -756,7 +775,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -767,6 +786,7 @@ namespace DALTENIA.DAC
                     {
                         error = ex1.Message;                        
                     }
+                    finally { proxyRebuilds = 0; }
                     return;
                 }
 
@@ -792,7 +812,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -803,6 +823,7 @@ namespace DALTENIA.DAC
                     {
                         error = ex1.Message;
                     }
+                    finally { proxyRebuilds = 0; }
                     return;
                 }
 
@@ -828,7 +849,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -839,6 +860,7 @@ namespace DALTENIA.DAC
                     {
                         error = ex1.Message;
                     }
+                    finally { proxyRebuilds = 0; }
                     return;
                 }
 
@@ -864,7 +886,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -875,6 +897,7 @@ namespace DALTENIA.DAC
                     {
                         error = ex1.Message;
                     }
+                    finally { proxyRebuilds = 0; }
                     return;
                 }
 
@@ -900,7 +923,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -911,6 +934,7 @@ namespace DALTENIA.DAC
                     {
                         error = ex1.Message;                        
                     }
+                    finally { proxyRebuilds = 0; }
                     return;
                 }
 
@@ -936,7 +960,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -947,6 +971,7 @@ namespace DALTENIA.DAC
                     {
                         error = ex1.Message;
                     }
+                    finally { proxyRebuilds = 0; }
                     return;
                 }
 
@@ -972,7 +997,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -983,6 +1008,7 @@ namespace DALTENIA.DAC
                     {
                         error = ex1.Message;
                     }
+                    finally { proxyRebuilds = 0; }
                     return;
                 }
 
@@ -1008,7 +1034,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1019,6 +1045,7 @@ namespace DALTENIA.DAC
                     {
                         error = ex1.Message;
                     }
+                    finally { proxyRebuilds = 0; }
                     return;
                 }
 
@@ -1050,7 +1077,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1062,6 +1089,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return ok;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
                 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1102,7 +1130,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1114,6 +1142,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return newUserId;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
 
@@ -1163,7 +1192,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1175,6 +1204,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return ok;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1216,7 +1246,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1229,6 +1259,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return ok;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1265,7 +1296,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1277,6 +1308,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return ok;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1309,7 +1341,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1321,6 +1353,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return userLvl;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1351,7 +1384,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1363,6 +1396,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;                        
                         return newPin;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1392,7 +1426,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1404,6 +1438,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message; ;                        
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1437,7 +1472,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1449,6 +1484,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message; ;                        
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1478,7 +1514,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1490,6 +1526,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message; ;                        
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1519,7 +1556,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1531,6 +1568,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message; ;                        
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1559,7 +1597,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1571,6 +1609,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;                        
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1598,7 +1637,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1610,6 +1649,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;                        
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1641,7 +1681,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1653,6 +1693,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;                        
                         return false;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1685,7 +1726,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1697,6 +1738,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1730,7 +1772,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1742,6 +1784,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return ok;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1774,7 +1817,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1788,6 +1831,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return ok;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1821,7 +1865,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1835,6 +1879,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return ok;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1862,7 +1907,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1874,6 +1919,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return new DataSet();    
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1901,7 +1947,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1913,6 +1959,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return new DataSet();
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -1942,7 +1989,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1953,6 +2000,7 @@ namespace DALTENIA.DAC
                     {
                         error = ex1.Message;
                     }
+                    finally { proxyRebuilds = 0; }
                     return;
                 }
 
@@ -1980,7 +2028,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -1991,6 +2039,7 @@ namespace DALTENIA.DAC
                     {
                         error = ex1.Message;
                     }
+                    finally { proxyRebuilds = 0; }
                     return;
                 }
 
@@ -2025,7 +2074,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -2037,6 +2086,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         ok = false;
                     }
+                    finally { proxyRebuilds = 0; }
                     return ok;
                 }
 
@@ -2068,7 +2118,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -2079,6 +2129,7 @@ namespace DALTENIA.DAC
                     {
                         error = ex1.Message;
                     }
+                    finally { proxyRebuilds = 0; }
                     return;
                 }
 
@@ -2108,7 +2159,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -2120,6 +2171,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return ok;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -2148,7 +2200,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -2160,6 +2212,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;                        
                         return sDT;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -2189,7 +2242,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -2201,6 +2254,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;                       
                         return sDT;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))
@@ -2227,7 +2281,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {                        
@@ -2238,6 +2292,7 @@ namespace DALTENIA.DAC
                     {
                         error = ex1.Message;                        
                     }
+                    finally { proxyRebuilds = 0; }
                     return;
                 }
 
@@ -2267,7 +2322,7 @@ namespace DALTENIA.DAC
             }
             catch (Exception ex)
             {
-                if (ex.Message.Contains("ObjectNotFoundException"))
+                if (ex.Message.Contains("ObjectNotFoundException") && proxyRebuilds++ == 0)
                 {
                     try
                     {
@@ -2279,6 +2334,7 @@ namespace DALTENIA.DAC
                         error = ex1.Message;
                         return serverName;
                     }
+                    finally { proxyRebuilds = 0; }
                 }
 
                 if (ex.Message == InvalidLicence_Msg || ex.Message.Contains("No connection could be made because the target machine actively refused"))

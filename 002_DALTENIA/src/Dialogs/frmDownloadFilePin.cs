@@ -266,12 +266,13 @@ namespace DALTENIA.Dialogs
         }
 
         /// <summary>
-        /// Looks up the PIN on the selected server off the UI thread. ServerIP is read here on the
-        /// UI thread and passed in as the argument. The button stays disabled while checking and is
-        /// re-enabled only when the PIN is rejected.
+        /// Looks up the PIN on the selected server off the UI thread. ServerIP and the PIN are read
+        /// here on the UI thread and handed to the worker. The button stays disabled while checking
+        /// and is re-enabled only when the PIN is rejected.
         /// </summary>
         private void btnCheckPin_Click(object sender, EventArgs ee)
         {
+            var pin = txtCheckPin.Text.Trim();
             using (var worker = new BackgroundWorker())
             {
                 worker.WorkerReportsProgress = true;
@@ -279,7 +280,7 @@ namespace DALTENIA.Dialogs
                 {
                     var ServerIP = e.Argument.ToString();
                     var _Servers = (DALTENIA.DAC.Servers)frmMain.instance.HT_Servers[ServerIP];
-                    var allData = _Servers.GetFileRecordViaPin(txtCheckPin.Text.Trim());
+                    var allData = _Servers.GetFileRecordViaPin(pin);
 
                     if (allData.Tables.Count > 0)
                     {
@@ -376,7 +377,8 @@ namespace DALTENIA.Dialogs
             {
                 e.SuppressKeyPress = true; // Stops the ding.
                 e.Handled = true;
-                btnCheckPin_Click(sender, e);
+                if (btnCheckPin.Enabled)
+                    btnCheckPin_Click(sender, e);
             }
         }
         #endregion

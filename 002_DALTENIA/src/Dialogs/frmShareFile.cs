@@ -484,6 +484,9 @@ namespace DALTENIA.Dialogs
             if (index != System.Windows.Forms.ListBox.NoMatches)
             {
                 frmListBase.ListItem li = (frmListBase.ListItem)lstSelUses.SelectedItem;
+                // Disabled items, the ones that already had access, stay, as with push-left.
+                if (!li.Enabled)
+                    return;
                 lstAllContacts.Items.Add(li);
                 // Added back to the snapshot as well, so search and clear-search include it again.
                 allItems1.Add(li);

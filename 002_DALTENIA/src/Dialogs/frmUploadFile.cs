@@ -193,6 +193,7 @@ namespace DALTENIA.Dialogs
         #region class vars
 
             private BackgroundWorker worker;
+            private BackgroundWorker filesWorker;
             private long sizeOfAllFilesInBytes;
             internal List<string> _filesLst;
             internal static DataTable TblSelectedUsers;
@@ -311,8 +312,9 @@ namespace DALTENIA.Dialogs
 
             #region fill files grid
             /// <summary>
-            /// The grid, the size total and the default name are rebuilt from _filesLst on every
-            /// call. The file system is read on a worker thread.
+            /// The grid, the size total and the default name are rebuilt from a copy of _filesLst on
+            /// every call. The file system is read on a worker thread, and only the latest call's
+            /// worker fills the grid.
             /// </summary>
             private void MakeFilesGrid()
             {
@@ -322,13 +324,15 @@ namespace DALTENIA.Dialogs
                     // actually built, and only the first existing path supplies the default name
                     // and extension.
                     int index = 0;
+                    long filesSize = 0;
+                    List<string> files = new List<string>(_filesLst);
                     string dbFileNameWithoutExt = "";
                     string dbFileExt = "";
                     #region worker.DoWork
                     worker.DoWork += (s, e) =>
                     {
-                        DataGridViewRow[] result = new DataGridViewRow[_filesLst.Count];
-                        foreach (string file in _filesLst)
+                        DataGridViewRow[] result = new DataGridViewRow[files.Count];
+                        foreach (string file in files)
                         {
                             bool IsDir = Directory.Exists(file);
                             bool IsFile = File.Exists(file);
@@ -339,15 +343,14 @@ namespace DALTENIA.Dialogs
                                 if (IsFile)
                                 {
                                     FileInfo f = new FileInfo(file);
-                                    sizeOfAllFilesInBytes = sizeOfAllFilesInBytes + f.Length;
+                                    filesSize = filesSize + f.Length;
 
                                     dr.Cells[0].Value = global::DALTENIA.Properties.Resources.file4_16x16;
                                     dr.Cells[1].Value = f.Name;
                                     dr.Cells[2].Value = "File";
                                     // Sizes are rounded up to whole KB: 1,500 bytes gives 1.46 and
-                                    // shows "2 KB". A zero-byte file formats as an empty number,
-                                    // leaving only " KB".
-                                    dr.Cells[3].Value = Math.Ceiling(((decimal)f.Length / 1024)).ToString("###,###,###,###,###,###,###,###") + " KB";
+                                    // shows "2 KB". A zero-byte file shows "0 KB".
+                                    dr.Cells[3].Value = Math.Ceiling(((decimal)f.Length / 1024)).ToString("###,###,###,###,###,###,###,##0") + " KB";
                                     dr.Cells[4].Value = f.LastWriteTime;
                                     dr.Cells[5].Value = file;
                                     if (index == 0)
@@ -366,11 +369,11 @@ namespace DALTENIA.Dialogs
                                     // Folder size includes every file in every subfolder, counted
                                     // recursively.
                                     long folderSize = CalcFolderSize(d);
-                                    sizeOfAllFilesInBytes = sizeOfAllFilesInBytes + folderSize;
+                                    filesSize = filesSize + folderSize;
                                     dr.Cells[0].Value = global::DALTENIA.Properties.Resources.folder1_16x16;
                                     dr.Cells[1].Value = d.Name;
                                     dr.Cells[2].Value = "Folder";
-                                    dr.Cells[3].Value = Math.Ceiling(((Decimal)folderSize / 1024)).ToString("###,###,###,###,###,###,###,###") + " KB";
+                                    dr.Cells[3].Value = Math.Ceiling(((Decimal)folderSize / 1024)).ToString("###,###,###,###,###,###,###,##0") + " KB";
                                     dr.Cells[4].Value = d.LastWriteTime;
                                     dr.Cells[5].Value = file;
                                     if (index == 0)
@@ -390,6 +393,8 @@ namespace DALTENIA.Dialogs
                         // Progress is reported once, after the loop. The text-box update then runs
                         // on the UI thread with index already final.
                         worker.ReportProgress(0);
+                        // Trims the slots left empty by paths that no longer exist.
+                        Array.Resize(ref result, index);
                         e.Result = result; // give some results to the 'RunWorkerCompleted' event
 
                     }; //worker-DoWork
@@ -397,6 +402,8 @@ namespace DALTENIA.Dialogs
                     #region worker.ProgressChanged
                     worker.ProgressChanged += (s, e) =>
                     {
+                        if (s != filesWorker)
+                            return;
                         // With more than one item, the upload is named after the first item and
                         // always gets the ".folder" extension. For example, two files a.txt and
                         // b.doc become "a" plus ".folder".
@@ -419,12 +426,21 @@ namespace DALTENIA.Dialogs
                     #region worker.RunWorkerCompleted
                     worker.RunWorkerCompleted += (s, e) =>
                     {
+                        if (s != filesWorker)
+                            return;
                         txtNotes.Text = "";
                         // Notes saved in Common.UploadFileNotes replace the empty box. FormClosing
                         // clears them.
                         if(!string.IsNullOrEmpty(Common.UploadFileNotes))
                             txtNotes.Text = Common.UploadFileNotes;
 
+                        if (e.Error != null)
+                        {
+                            lblFilesGridTitle.Text = "Files to Upload:";
+                            ShowErrorMsg(e.Error.Message);
+                            return;
+                        }
+                        sizeOfAllFilesInBytes = filesSize;
                         DataGridViewRow[] res = (DataGridViewRow[])e.Result; 
                         if (res.Count() > 0)
                         {
@@ -441,9 +457,9 @@ namespace DALTENIA.Dialogs
 
                     grdFiles.Rows.Clear();
                     txtUploadFileExt.Text = txtUploadFileName.Text = "";
-                    // The total is reset before the worker starts, because DoWork adds to this
-                    // field rather than replacing it.
+                    // The total is 0 until the worker has finished summing.
                     sizeOfAllFilesInBytes = 0;
+                    filesWorker = worker;
                     worker.RunWorkerAsync();
                     lblFilesGridTitle.Text = "Files to Upload: (Loading...)";
                 }
@@ -729,10 +745,9 @@ namespace DALTENIA.Dialogs
                 RefreshUsersList();
                 if (worker != null && worker.WorkerSupportsCancellation && worker.IsBusy)
                 {
-                    // A count above 3 makes the next failed contact load report "Loading Failed"
-                    // straight away instead of retrying. A cancelled run returns before it touches
-                    // the count.
-                    getContactsAttemptCount = 4;
+                    // The new server's load starts its own count of attempts. A cancelled run
+                    // returns before it touches the count.
+                    getContactsAttemptCount = 0;
                     worker.CancelAsync();
                 }
                 contactsAvailable = false;
@@ -893,7 +908,7 @@ namespace DALTENIA.Dialogs
                             }
                             // Cancellation is checked only after the server call returns. A
                             // cancelled result is discarded in RunWorkerCompleted.
-                            if (worker.CancellationPending)
+                            if (((BackgroundWorker)s).CancellationPending)
                             {
                                 e.Cancel = true;
                                 return;
@@ -902,7 +917,8 @@ namespace DALTENIA.Dialogs
                         };
                         worker.RunWorkerCompleted += (s, e) =>
                         {
-                            if (e.Cancelled)
+                            // A run for a server that is no longer selected is discarded too.
+                            if (e.Cancelled || s != worker)
                                 return;
                             DataSet ds = (DataSet)e.Result;
 

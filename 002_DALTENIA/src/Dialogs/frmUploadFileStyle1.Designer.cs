@@ -20,6 +20,8 @@ namespace DALTENIA.Dialogs
 
 		private long sizeOfAllFilesInBytes;
 
+		private BackgroundWorker filesWorker;
+
 		internal List<string> _filesLst;
 
 		internal static DataTable TblSelectedUsers;
@@ -266,6 +268,8 @@ namespace DALTENIA.Dialogs
 			{
 				#region "Do Work"
 				int index = 0;
+				long filesSize = 0;
+				List<string> files = new List<string>(_filesLst);
 				string dbFileNameWithoutExt = "";
 				string dbFileExt = "";
 				grdFiles.Rows.Clear();
@@ -274,8 +278,8 @@ namespace DALTENIA.Dialogs
 				worker.WorkerReportsProgress = true;
 				worker.DoWork += (s, e) =>
 				{
-					DataGridViewRow[] rows = new DataGridViewRow[_filesLst.Count];
-					foreach (string fil in _filesLst)
+					DataGridViewRow[] rows = new DataGridViewRow[files.Count];
+					foreach (string fil in files)
 					{
 						bool fileIsFolder = Directory.Exists(fil);
 						bool fileExists = File.Exists(fil);
@@ -287,12 +291,12 @@ namespace DALTENIA.Dialogs
 							if (fileExists)
 							{
 								FileInfo fileInfo = new FileInfo(fil);
-								sizeOfAllFilesInBytes += fileInfo.Length;
+								filesSize += fileInfo.Length;
 
 								row.Cells[0].Value = global::DALTENIA.Properties.Resources.file4_16x16;
 								row.Cells[1].Value = fileInfo.Name;
 								row.Cells[2].Value = "File";
-								row.Cells[3].Value = (Math.Ceiling((decimal)fileInfo.Length / 1024)).ToString("###,###,###,###,###,###,###,###") + " KB"; ;
+								row.Cells[3].Value = (Math.Ceiling((decimal)fileInfo.Length / 1024)).ToString("###,###,###,###,###,###,###,##0") + " KB"; ;
 								row.Cells[4].Value = fileInfo.LastWriteTime;
 								row.Cells[5].Value = fil;
 
@@ -307,12 +311,12 @@ namespace DALTENIA.Dialogs
 								DirectoryInfo dirInfo = new DirectoryInfo(fil);
 
 								long size = CalcFolderSize(dirInfo);
-								sizeOfAllFilesInBytes += size;
+								filesSize += size;
 
 								row.Cells[0].Value = global::DALTENIA.Properties.Resources.folder1_16x16;
 								row.Cells[1].Value = dirInfo.Name;
 								row.Cells[2].Value = "Folder";
-								row.Cells[3].Value = (Math.Ceiling((decimal)size / 1024)).ToString("###,###,###,###,###,###,###,###") + " KB"; ;
+								row.Cells[3].Value = (Math.Ceiling((decimal)size / 1024)).ToString("###,###,###,###,###,###,###,##0") + " KB"; ;
 								row.Cells[4].Value = dirInfo.LastWriteTime;
 								row.Cells[5].Value = fil;
 
@@ -327,6 +331,7 @@ namespace DALTENIA.Dialogs
 						}
 					}
 
+					Array.Resize(ref rows, index);
 					worker.ReportProgress(0);
 
 					e.Result = rows;
@@ -334,6 +339,8 @@ namespace DALTENIA.Dialogs
 
 				worker.ProgressChanged += (s, e) =>
 				{
+					if (s != filesWorker)
+						return;
 					if (index > 1)
 					{
 						txtUploadFileName.Text = dbFileNameWithoutExt;
@@ -350,6 +357,15 @@ namespace DALTENIA.Dialogs
 				#region "Completed"
 				worker.RunWorkerCompleted += (s, e) =>
 				{
+					if (s != filesWorker)
+						return;
+					if (e.Error != null)
+					{
+						lblFilesGridTitle.Text = "Files to Upload:";
+						ShowErrorMsg(e.Error.Message);
+						return;
+					}
+					sizeOfAllFilesInBytes = filesSize;
 					DataGridViewRow[] rows = (DataGridViewRow[])e.Result;
 					if (rows.Count() > 0)
 					{
@@ -362,6 +378,7 @@ namespace DALTENIA.Dialogs
 				};
 				#endregion
 
+				filesWorker = worker;
 				worker.RunWorkerAsync();
 				lblFilesGridTitle.Text = "Files to Upload: (Loading...)";
 			}

@@ -21,6 +21,7 @@ namespace DALTENIA.Dialogs
         internal static ListBox.ObjectCollection FrmSelGroups_Users;
         
         private long sizeOfAllFilesInBytes = 0;
+        private BackgroundWorker filesWorker;
         internal List<string> _filesLst;
         internal static System.Data.DataTable TblSelectedUsers;
 
@@ -248,14 +249,16 @@ namespace DALTENIA.Dialogs
         }
         private void MakeFilesGrid()
         {
-            // Each call rebuilds the grid and the byte total from _filesLst alone; callers change
-            // the list first, then call this.
+            // Each call rebuilds the grid and the byte total from a copy of _filesLst alone; callers
+            // change the list first, then call this. Only the latest call's worker fills the grid.
             using (BackgroundWorker worker = new BackgroundWorker())
             {
                 DataGridViewRow row;
                 grdFiles.Rows.Clear();
 
                 int index = 0;
+                long filesSize = 0;
+                List<string> files = new List<string>(_filesLst);
                 String dbFileNameWithoutExt = "", dbFileExt = "";
                 txtUploadFileExt.Text = txtUploadFileName.Text = "";
 
@@ -266,8 +269,8 @@ namespace DALTENIA.Dialogs
 
                 worker.DoWork += new DoWorkEventHandler((object s, DoWorkEventArgs e) =>
                 {
-                    DataGridViewRow[] arr = new DataGridViewRow[_filesLst.Count];
-                    foreach (string fileOrFolder in _filesLst)
+                    DataGridViewRow[] arr = new DataGridViewRow[files.Count];
+                    foreach (string fileOrFolder in files)
                     {
                         //------------------
                         // determine if its a folder or file
@@ -291,7 +294,7 @@ namespace DALTENIA.Dialogs
                             {
                                 //------------------
                                 FileInfo fileInfo = new FileInfo(fileOrFolder);
-                                this.sizeOfAllFilesInBytes += fileInfo.Length;
+                                filesSize += fileInfo.Length;
                                 //------------------
 
                                 row.Cells[0].Value = DALTENIA.Properties.Resources.file4_16x16;
@@ -299,7 +302,7 @@ namespace DALTENIA.Dialogs
                                 row.Cells[2].Value = "File";
                                 // Whole kilobytes rounded up: 1 to 1024 bytes shows 1 KB, 1500
                                 // bytes shows 2 KB.
-                                row.Cells[3].Value = Math.Ceiling((decimal)fileInfo.Length / (decimal)1024).ToString("###,###,###,###,###,###,###,###") + " KB";
+                                row.Cells[3].Value = Math.Ceiling((decimal)fileInfo.Length / (decimal)1024).ToString("###,###,###,###,###,###,###,##0") + " KB";
                                 row.Cells[4].Value = fileInfo.LastWriteTime;
                                 row.Cells[5].Value = fileOrFolder;
                                 // Only the first existing entry in list order supplies the default
@@ -319,12 +322,12 @@ namespace DALTENIA.Dialogs
                                 //------------------
                                 DirectoryInfo di = new DirectoryInfo(fileOrFolder);
                                 long folderSize = CalcFolderSize(di);
-                                this.sizeOfAllFilesInBytes += folderSize;
+                                filesSize += folderSize;
                                 //------------------
                                 row.Cells[0].Value = DALTENIA.Properties.Resources.folder1_16x16;
                                 row.Cells[1].Value = di.Name;
                                 row.Cells[2].Value = "Folder";
-                                row.Cells[3].Value = Math.Ceiling((decimal)folderSize / (decimal)1024).ToString("###,###,###,###,###,###,###,###") + " KB";
+                                row.Cells[3].Value = Math.Ceiling((decimal)folderSize / (decimal)1024).ToString("###,###,###,###,###,###,###,##0") + " KB";
                                 row.Cells[4].Value = di.LastWriteTime;
                                 row.Cells[5].Value = fileOrFolder;
 
@@ -352,6 +355,8 @@ namespace DALTENIA.Dialogs
 
                 worker.ProgressChanged += new ProgressChangedEventHandler((object s, ProgressChangedEventArgs e) =>
                 {
+                    if (s != filesWorker)
+                        return;
                     // Runs on the UI thread after the scan finishes, reading index and the
                     // first-entry names captured from the worker. Several entries: the first
                     // entry's name with ".folder", e.g. "report.pdf" plus a folder gives "report"
@@ -370,6 +375,15 @@ namespace DALTENIA.Dialogs
                 });
                 worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler((object s, RunWorkerCompletedEventArgs e) =>
                 {
+                    if (s != filesWorker)
+                        return;
+                    if (e.Error != null)
+                    {
+                        lblFilesGridTitle.Text = "Files to Upload:";
+                        ShowErrorMsg(e.Error.Message);
+                        return;
+                    }
+                    sizeOfAllFilesInBytes = filesSize;
                     DataGridViewRow[] arr = (DataGridViewRow[])e.Result;
                     if (arr.Count() > 0)
                     {
@@ -383,6 +397,7 @@ namespace DALTENIA.Dialogs
                 });
 
 
+                filesWorker = worker;
                 worker.RunWorkerAsync();
                 lblFilesGridTitle.Text = "Files to Upload: (Loading...)";
             }

@@ -606,6 +606,13 @@ namespace DALTENIA.Dialogs
                     return false;
                 }
 
+                if (_guestUser && cmbGuestGroups.SelectedValue == null)
+                {
+                    cmbGuestGroups.Focus();
+                    ShowErrorMsg("Select a Guest Group");
+                    return false;
+                }
+
                 return true;
             }
         }

@@ -1500,7 +1500,8 @@ namespace DALTENIA.KrypControls
             fileOrFolderName = Utils.RemoveIllegalCharsForFileFolderName(fileOrFolderName);
 
             long fileSize = 0;
-            if (!_dtAllDownloadsFilled)
+            // A file whose download is still running is not started again.
+            if (!_dtAllDownloadsFilled || _htDWorkers.ContainsKey(fileId))
             {
                 return;
             }
@@ -1579,8 +1580,7 @@ namespace DALTENIA.KrypControls
             //Set Worker
             var downloadStartedAtTime = DateTime.Now.ToString("hh:mm:ss");
             BackgroundWorker worker = new BackgroundWorker();
-            // Hashtable.Add throws if fileId is already present. A second DownloadFile for a file
-            // whose worker has not finished therefore fails here, before any new transfer starts.
+            // DownloadFile returned at its start if fileId was present, so Add does not throw.
             _htDWorkers.Add(fileId, worker);
             worker.WorkerSupportsCancellation = true;
             worker.WorkerReportsProgress = true;
@@ -1589,9 +1589,11 @@ namespace DALTENIA.KrypControls
                 (object ss, RunWorkerCompletedEventArgs eArg) =>
                 {
 
-                    // Only a cancelled run deletes the temp archive here. A successful extraction
-                    // deletes it itself, and a failed extraction leaves it in place.
-                    if (eArg.Cancelled)
+                    // Only a cancelled run, or one whose transfer threw, deletes the temp archive
+                    // here. A successful extraction deletes it itself, and a failed extraction
+                    // leaves it in place. The row goes back to "Available to Download" at 0 so it
+                    // can be started again.
+                    if (eArg.Cancelled || eArg.Error != null)
                     {
                         try
                         {
@@ -1601,9 +1603,13 @@ namespace DALTENIA.KrypControls
                         {
                           
                         }
+                        row["DownloadStatus"] = "Available to Download";
+                        row["DownloadPercent"] = 0;
                         cmdDownloadFile.Enabled = true;
                         pnlNotesList.BringToFront();
                         pnlNotesTxtBox.Visible = true;
+                        if (eArg.Error != null)
+                            KryptonMessageBox.Show(this, eArg.Error.Message, Common.appShortName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
                     cmdCancelDownload.Enabled = false;
