@@ -1223,7 +1223,9 @@ namespace DALTENIA.KrypControls
                     new RunWorkerCompletedEventHandler(
                     delegate(object s, RunWorkerCompletedEventArgs e)
                     {
-                        if (e.Result != null)
+                        // Notes for a file that is no longer selected are dropped.
+                        if (e.Result != null && DGViewFiles.SelectedRows.Count == 1 &&
+                            DGViewFiles.SelectedRows[0].Cells[FileId.Name].Value.ToString() == fileId)
                         {
                             // Cleared again on completion, because a second LoadNotes may have
                             // finished first and filled the list.
@@ -1302,7 +1304,7 @@ namespace DALTENIA.KrypControls
 
         /// <summary>
         /// For "System" notes that begin with one of the three prefixes, keeps the text up to and
-        /// including the first "on" and appends correctDate. For example, "Shared by X on T"
+        /// including the last " on" and appends correctDate. For example, "Shared by X on T"
         /// becomes "Shared by X on " plus correctDate. All other notes are returned unchanged.
         /// </summary>
         private string GetNoteWithCorrectTime(string note, string addedBy, string correctDate)
@@ -1312,8 +1314,8 @@ namespace DALTENIA.KrypControls
             {
                 if (note.StartsWith("Uploaded by") || note.StartsWith("Downloaded by") || note.StartsWith("Shared by"))
                 {
-                    var indx = note.IndexOf("on"); //first occurance
-                    var curNoteWithoutDate = note.Substring(0, indx + 2);
+                    var indx = note.LastIndexOf(" on "); //the one before the date
+                    var curNoteWithoutDate = note.Substring(0, indx + 3);
                     curNoteDesc = curNoteWithoutDate + " " + correctDate;
                 }
                 else
@@ -1578,7 +1580,7 @@ namespace DALTENIA.KrypControls
 
 
             //Set Worker
-            var downloadStartedAtTime = DateTime.Now.ToString("hh:mm:ss");
+            var downloadStartedAtTime = DateTime.Now.ToString("HH:mm:ss");
             BackgroundWorker worker = new BackgroundWorker();
             // DownloadFile returned at its start if fileId was present, so Add does not throw.
             _htDWorkers.Add(fileId, worker);
@@ -1784,17 +1786,17 @@ namespace DALTENIA.KrypControls
                                                     }
                                                     worker.ReportProgress(percent, "Uncompressing...");
 
-                                                    if (DGViewFiles.SelectedRows.Count == 1 &&
-                                                        DGViewFiles.SelectedRows[0].Cells[FileId.Name].Value.ToString() == fileId)
+                                                    this.BeginInvoke(new MethodInvoker(() =>
                                                     {
-                                                        this.BeginInvoke(new MethodInvoker(() =>
+                                                        if (DGViewFiles.SelectedRows.Count == 1 &&
+                                                            DGViewFiles.SelectedRows[0].Cells[FileId.Name].Value.ToString() == fileId)
                                                         {
                                                             // Resets progressBar2 to its "unscaled" state after
                                                             // each entry. Together with the Maximum == 1 test,
                                                             // this makes the next entry rescale to its own size.
                                                             progressBar2.Value = progressBar2.Maximum = 1;
-                                                        }));
-                                                    }
+                                                        }
+                                                    }));
                                                 }
                                                 catch (Exception ex)
                                                 {
