@@ -81,10 +81,21 @@ public class UpgradeManagerTests : IDisposable
         }
     }
 
-    void StartHost()
+    /// <summary>Serves hostDir with Python's http.server; without sendLength its answers carry no Content-Length.</summary>
+    void StartHost(bool sendLength = true)
     {
         var port = new Uri(string.Format(new UpgMgr(target, new Version()).UpgradesUrlFormat, 0)).Port;
-        host = Process.Start(new ProcessStartInfo("python3", "-u -m http.server " + port + " --bind 127.0.0.1 --directory " + hostDir) { UseShellExecute = false, RedirectStandardOutput = true });
+        var arguments = "-m http.server " + port + " --bind 127.0.0.1 --directory " + hostDir;
+        if (!sendLength)
+        {
+            arguments = Path.Combine(dir, "host.py");
+            File.WriteAllText(arguments, "import functools, http.server\n"
+                + "class Handler(http.server.SimpleHTTPRequestHandler):\n"
+                + "    def send_header(self, keyword, value):\n"
+                + "        if keyword != 'Content-Length': super().send_header(keyword, value)\n"
+                + "http.server.test(functools.partial(Handler, directory=r'" + hostDir + "'), port=" + port + ", bind='127.0.0.1')\n");
+        }
+        host = Process.Start(new ProcessStartInfo("python3", "-u " + arguments) { UseShellExecute = false, RedirectStandardOutput = true });
         host.StandardOutput.ReadLine();
     }
 
@@ -133,6 +144,15 @@ public class UpgradeManagerTests : IDisposable
         Assert.Contains("Applied. Going back to main...", window.Texts);
         AssertUpgradesApplied();
         WaitFor(MainStartedWithUpgrade);
+    }
+
+    [Fact]
+    public void HostThatSendsNoLengthStillDeliversTheUpgrades()
+    {
+        StartHost(sendLength: false);
+        StartWindow();
+        WaitFor(MainStartedWithUpgrade);
+        AssertUpgradesApplied();
     }
 
     [Fact]

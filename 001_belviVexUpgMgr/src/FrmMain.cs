@@ -198,9 +198,9 @@ namespace belviVexUpgmgr
 
                         HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(uriActualPageName); 
                         HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                        long fileSize = httpWebResponse.ContentLength;  
                         httpWebResponse.Close(); 
 
-                        long fileSize = httpWebResponse.ContentLength;  
                         long total = 0;
 
                         using (WebClient client = new WebClient())
@@ -213,7 +213,8 @@ namespace belviVexUpgmgr
                                 using (FileStream writer = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.None))
                                 {
                                     int byteCount = 0;
-                                    byte[] barBuffer = new byte[fileSize];
+                                    // A host that sends no length (-1) gets a fixed buffer and no percentage.
+                                    byte[] barBuffer = new byte[fileSize > 0 ? fileSize : 81920];
                                     while ((byteCount = reader.Read(barBuffer, 0, barBuffer.Length)) > 0)
                                     {
                                         writer.Write(barBuffer, 0, byteCount);
@@ -234,9 +235,9 @@ namespace belviVexUpgmgr
                                         total += byteCount;
 
                                         double currR = (double) total;
-                                        double fileR = barBuffer.Length;  // file size
+                                        double fileR = fileSize;  // file size
                                         double percentCompleted = currR / fileR;
-                                        int progressPercentage = (int)(percentCompleted*100);
+                                        int progressPercentage = fileSize > 0 ? (int)(percentCompleted*100) : 0;
 
                                         Action progressAction = () =>
                                             {

@@ -26,11 +26,13 @@ namespace belviVexUpgmgr
                 try
                 {
                     var exAssembly = Assembly.GetExecutingAssembly();
-                    var stream = exAssembly.GetManifestResourceStream("belviVexUpgMgr.Ionic.Zip.dll");
-                    var assmBytes = new byte[stream.Length];
-                    var readCount = stream.Read(assmBytes, 0, assmBytes.Length);
-                    var assm = Assembly.Load(assmBytes);
-                    return assm;
+                    using (var stream = exAssembly.GetManifestResourceStream("belviVexUpgMgr.Ionic.Zip.dll"))
+                    {
+                        var assmBytes = new byte[stream.Length];
+                        var readCount = stream.Read(assmBytes, 0, assmBytes.Length);
+                        var assm = Assembly.Load(assmBytes);
+                        return assm;
+                    }
                 }
                 catch (Exception e)
                 {
