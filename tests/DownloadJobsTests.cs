@@ -188,7 +188,7 @@ public class DownloadJobsTests : IDisposable
             Answer("Invalid Pin", "OK");
             SetText(dialog, "txtCheckPin", pin);
             ClickButton(dialog, "Check Pin");
-            WaitFor(() => (string)dialog.Invoke(new Func<string>(() => Get<Control>(dialog, "txtFilename").Text)) == "report");
+            WaitFor(() => GetText(dialog, "txtFilename") == "report");
             SetText(dialog, "txtDownloadFolder", downloads);
             dialog.Invoke(new MethodInvoker(() => Get<CheckBox>(dialog, "chkShowAfterDownload").Checked = false));
             ClickButton(dialog, "Download");
@@ -213,7 +213,7 @@ public class DownloadJobsTests : IDisposable
             SetText(dialog, "txtCheckPin", "000000");
             var pinBox = Get<Control>(dialog, "txtCheckPin");
             dialog.Invoke(new MethodInvoker(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pinBox, new object[] { new KeyEventArgs(Keys.Return) })));
-            Assert.Equal("Check Pin", (string)dialog.Invoke(new Func<string>(() => Get<Control>(dialog, "btnCheckPin").Text)));
+            Assert.Equal("Check Pin", GetText(dialog, "btnCheckPin"));
         }
     }
 
@@ -322,7 +322,7 @@ public class DownloadJobsTests : IDisposable
             WaitForStatus(app, fileId, "Saved As");
             app.ClickRibbon("rbBtnFileProperties");
             var properties = WaitForForm<frmFileProperties>();
-            Assert.Equal(Path.Combine(downloads, "report.txt"), (string)properties.Invoke(new Func<string>(() => Get<Control>(properties, "txtLocation").Text)));
+            Assert.Equal(Path.Combine(downloads, "report.txt"), GetText(properties, "txtLocation"));
             ClickButton(properties, "Cancel");
             WaitFor(() => properties.IsDisposed);
 

@@ -144,6 +144,11 @@ class GoTransferApp : IDisposable
         form.Invoke(new MethodInvoker(() => Get<Control>(form, field).Text = text));
     }
 
+    public static string GetText(Form form, string field)
+    {
+        return (string)form.Invoke(new Func<string>(() => Get<Control>(form, field).Text));
+    }
+
     public static void SetChecked(Form form, string field, int item)
     {
         form.Invoke(new MethodInvoker(() => Get<CheckedListBox>(form, field).SetItemChecked(item, true)));

@@ -68,7 +68,7 @@ public class ServerJobsTests : IDisposable
         using (var app = new GoTransferApp())
         {
             var dialog = WaitForForm<frmServerAddGtx>();
-            Assert.Equal(server.Port.ToString(), (string)dialog.Invoke(new Func<string>(() => Get<Control>(dialog, "txtPort").Text)));
+            Assert.Equal(server.Port.ToString(), GetText(dialog, "txtPort"));
             ClickButton(dialog, "Save");
             WaitFor(() => app.Column(app.ServersGrid, "ServerStatus").SequenceEqual(new[] { "Online" }));
             Assert.Equal("Office", SavedServers().Rows[0]["ServerName"]);
@@ -221,7 +221,7 @@ public class ServerJobsTests : IDisposable
             app.Select(app.UsersGrid, 1);
             app.ClickRibbon("rbtnModUser");
             var form = WaitForForm<frmUserAddModify>();
-            Assert.Equal("carol", (string)form.Invoke(new Func<string>(() => Get<Control>(form, "txtUsername").Text)));
+            Assert.Equal("carol", GetText(form, "txtUsername"));
             SetText(form, "txtSurname", "Jones");
             ClickButton(form, "Save && Close");
             WaitFor(() => app.Column(app.UsersGrid, "colSurname").Contains("Jones"));

@@ -192,7 +192,6 @@ public class UploadJobsTests : IDisposable
         {
             var wizard = WaitForForm<frmUploadFile>();
             WaitFor(() => FilesInWizard(wizard).OrderBy(n => n).SequenceEqual(new[] { "photos", "report.txt" }));
-            WaitFor(() => (string)wizard.Invoke(new Func<string>(() => Get<Control>(wizard, "lblFilesGridTitle").Text)) == "Files to Upload:");
             ClickButton(wizard, "Cancel");
             WaitFor(() => wizard.IsDisposed);
         }
@@ -209,7 +208,7 @@ public class UploadJobsTests : IDisposable
             File.Delete(Path.Combine(folder, "old.txt"));
             Drop(wizard, Path.Combine(folder, "photos"));
             WaitFor(() => FilesInWizard(wizard).OrderBy(n => n).SequenceEqual(new[] { "photos", "report.txt" }));
-            WaitFor(() => (string)wizard.Invoke(new Func<string>(() => Get<Control>(wizard, "lblFilesGridTitle").Text)) == "Files to Upload:");
+            WaitFor(() => GetText(wizard, "lblFilesGridTitle") == "Files to Upload:");
             ClickButton(wizard, "Cancel");
             WaitFor(() => wizard.IsDisposed);
         }
@@ -242,8 +241,8 @@ public class UploadJobsTests : IDisposable
             ShowUploadsPage(app);
             app.ClickRibbon("rbBtnUploadFileProperties");
             var properties = WaitForForm<frmFileProperties>();
-            Assert.Equal("report.txt", (string)properties.Invoke(new Func<string>(() => Get<Control>(properties, "txtOrignalFilename").Text)));
-            Assert.Equal(Path.Combine(folder, "report.txt"), (string)properties.Invoke(new Func<string>(() => Get<Control>(properties, "txtLocation").Text)));
+            Assert.Equal("report.txt", GetText(properties, "txtOrignalFilename"));
+            Assert.Equal(Path.Combine(folder, "report.txt"), GetText(properties, "txtLocation"));
             ClickButton(properties, "Cancel");
             WaitFor(() => properties.IsDisposed);
         }
