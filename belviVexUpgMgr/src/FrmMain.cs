@@ -77,24 +77,19 @@ namespace belviVexUpgmgr
                 //  process is terminated 
                 if (!String.IsNullOrEmpty(pid))
                 {
-                    var pidOnly = pid.Substring("pid=".Length);
-                    var iPid = Convert.ToInt32(pidOnly);
-                    ProcessId = iPid;
+                    ProcessId = Convert.ToInt32(pid.Substring("pid=".Length));
                 }
 
                 if (!String.IsNullOrEmpty(main))
                 {
-                    var mainOnly = main.Substring("main=".Length);
-                    MainFilePath = mainOnly;
+                    MainFilePath = main.Substring("main=".Length);
                 }
 
                 TargetDir = string.IsNullOrEmpty(target) ?
                     Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) :
                     target.Substring("target=".Length);
 
-                var currVer = currneVer.Substring("currentversion=".Length);
-
-                var installedVer = new Version(currVer);
+                var installedVer = new Version(currneVer.Substring("currentversion=".Length));
                 lblInstalledVer.Text = installedVer.ToString();
                 UpgManager = new belviVexUpgmgrLib.UpgMgr(TargetDir, installedVer);
                 
@@ -134,14 +129,12 @@ namespace belviVexUpgmgr
                 UpgManager.CheckForUpgrades();
                 if (UpgManager.IsUpgradeAvailable)
                 {
-                    MethodInvoker upg2perform = null;
                     var current = UpgManager.InstalledVersion.Build;
                     var available = UpgManager.AvailableVersion.Build;
                     UpgDownloadStart = current + 1;
                     UpgradesToDownload = available - current;
 
-                    if (upg2perform == null)
-                        upg2perform = () =>
+                    MethodInvoker upg2perform = () =>
                                           {
                                               lblAvailableVer.Text = UpgManager.AvailableVersion.ToString();
                                               lblUpgrades.Text = "0 of " + UpgradesToDownload;
@@ -192,8 +185,7 @@ namespace belviVexUpgmgr
 
                         var request = WebRequest.Create(fileInUrl);
                         request.Proxy = WebRequest.DefaultWebProxy;
-                        var timeOut = request.Timeout;
-                        Console.WriteLine(timeOut.ToString()); 
+                        Console.WriteLine(request.Timeout.ToString()); 
                         Uri uriActualPageName = new Uri(fileInUrl);
 
                         HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(uriActualPageName); 
@@ -234,9 +226,7 @@ namespace belviVexUpgmgr
                                         }
                                         total += byteCount;
 
-                                        double currR = (double) total;
-                                        double fileR = fileSize;  // file size
-                                        double percentCompleted = currR / fileR;
+                                        double percentCompleted = (double)total / fileSize;
                                         int progressPercentage = fileSize > 0 ? (int)(percentCompleted*100) : 0;
 
                                         Action progressAction = () =>
@@ -253,8 +243,7 @@ namespace belviVexUpgmgr
                             }
                         }
 
-                        MethodInvoker unzip = null;
-                        unzip = () => { btnCancel.Enabled = false; };
+                        MethodInvoker unzip = () => { btnCancel.Enabled = false; };
                         this.BeginInvoke(unzip);
                         bg1.ReportProgress(0, "Applying...");
                         bool customUpg = false;
@@ -451,9 +440,7 @@ namespace belviVexUpgmgr
                 if (String.IsNullOrEmpty(MainFilePath))
                     return;
 
-                string args = string.Empty;
-
-                args = "upgrade";
+                string args = "upgrade";
 
                 ProcessStartInfo info = new ProcessStartInfo(MainFilePath, args);
                 info.WorkingDirectory = Path.GetDirectoryName(MainFilePath);

@@ -29,9 +29,8 @@ namespace belviVexUpgmgr
                     using (var stream = exAssembly.GetManifestResourceStream("belviVexUpgMgr.Ionic.Zip.dll"))
                     {
                         var assmBytes = new byte[stream.Length];
-                        var readCount = stream.Read(assmBytes, 0, assmBytes.Length);
-                        var assm = Assembly.Load(assmBytes);
-                        return assm;
+                        stream.Read(assmBytes, 0, assmBytes.Length);
+                        return Assembly.Load(assmBytes);
                     }
                 }
                 catch (Exception e)
