@@ -41,31 +41,30 @@ namespace DALTENIA.KrypControls
             base.OnPaint(e);
             Graphics g = e.Graphics;
 
-            TextureBrush brushDown = new TextureBrush(shadowRight, System.Drawing.Drawing2D.WrapMode.Tile);
-            TextureBrush brushRight = new TextureBrush(shadowDown, System.Drawing.Drawing2D.WrapMode.Tile);
-            TextureBrush brushLeft = new TextureBrush(shadowUp, System.Drawing.Drawing2D.WrapMode.Tile);
-            TextureBrush brushTop = new TextureBrush(shadowLeft, System.Drawing.Drawing2D.WrapMode.Tile);
+            TextureBrush brushRight = new TextureBrush(shadowRight, System.Drawing.Drawing2D.WrapMode.Tile);
+            TextureBrush brushDown = new TextureBrush(shadowDown, System.Drawing.Drawing2D.WrapMode.Tile);
+            TextureBrush brushTop = new TextureBrush(shadowUp, System.Drawing.Drawing2D.WrapMode.Tile);
+            TextureBrush brushLeft = new TextureBrush(shadowLeft, System.Drawing.Drawing2D.WrapMode.Tile);
 
             // Each texture tiles from the brush origin, so the origin is moved to the strip's own
             // corner to start the shadow gradient at the strip edge; with Height 100 the bottom
             // strip and its tiles both start at y = 100 - 5 - 2 = 93.
-            brushRight.TranslateTransform(shadowMargin, this.Height - shadowSize - shadowMargin);
-            brushDown.TranslateTransform(this.Width - shadowSize - shadowMargin, shadowMargin);
-            brushLeft.TranslateTransform(shadowSize, shadowMargin);
-            brushTop.TranslateTransform(shadowMargin, shadowSize);
+            brushDown.TranslateTransform(shadowMargin, this.Height - shadowSize - shadowMargin);
+            brushRight.TranslateTransform(this.Width - shadowSize - shadowMargin, shadowMargin);
+            brushTop.TranslateTransform(shadowSize, shadowMargin);
+            brushLeft.TranslateTransform(shadowMargin, shadowSize);
 
-            // rectRight is the bottom strip and rectDown the right strip; each edge strip is
-            // shortened by shadowSize + shadowMargin at both ends (7 px with defaults) so it stops
-            // where the corner images begin.
-            Rectangle rectRight = new Rectangle(shadowSize + shadowMargin, this.Height - shadowSize - shadowMargin, this.Width - (shadowSize + shadowMargin) * 2, shadowSize);
-            Rectangle rectDown = new Rectangle(this.Width - shadowSize - shadowMargin, shadowSize + shadowMargin, shadowSize, this.Height - (shadowSize + shadowMargin) * 2);
-            Rectangle rectLeft = new Rectangle(shadowSize + shadowMargin, shadowMargin, this.Width - (shadowSize + shadowMargin) * 2, shadowSize);
-            Rectangle rectTop = new Rectangle(shadowMargin, shadowSize + shadowMargin, shadowSize, this.Height - (shadowSize + shadowMargin) * 2);
+            // Each edge strip is shortened by shadowSize + shadowMargin at both ends (7 px with
+            // defaults) so it stops where the corner images begin.
+            Rectangle rectDown = new Rectangle(shadowSize + shadowMargin, this.Height - shadowSize - shadowMargin, this.Width - (shadowSize + shadowMargin) * 2, shadowSize);
+            Rectangle rectRight = new Rectangle(this.Width - shadowSize - shadowMargin, shadowSize + shadowMargin, shadowSize, this.Height - (shadowSize + shadowMargin) * 2);
+            Rectangle rectTop = new Rectangle(shadowSize + shadowMargin, shadowMargin, this.Width - (shadowSize + shadowMargin) * 2, shadowSize);
+            Rectangle rectLeft = new Rectangle(shadowMargin, shadowSize + shadowMargin, shadowSize, this.Height - (shadowSize + shadowMargin) * 2);
 
-            g.FillRectangle(brushRight, rectRight);
             g.FillRectangle(brushDown, rectDown);
-            g.FillRectangle(brushLeft, rectLeft);
+            g.FillRectangle(brushRight, rectRight);
             g.FillRectangle(brushTop, rectTop);
+            g.FillRectangle(brushLeft, rectLeft);
 
             // Corners are drawn after the strips, as shadowSize squares inset by shadowMargin.
             g.DrawImage(shadowTopRight, new Rectangle(this.Width - shadowSize - shadowMargin, shadowMargin, shadowSize, shadowSize));
@@ -73,18 +72,15 @@ namespace DALTENIA.KrypControls
             g.DrawImage(shadowDownLeft, new Rectangle(shadowMargin, this.Height - shadowSize - shadowMargin, shadowSize, shadowSize));
             g.DrawImage(shadowTopLeft, new Rectangle(shadowMargin, shadowMargin, shadowSize, shadowSize));
 
-            Rectangle OKRegionRect = new Rectangle(1, 1, this.Width - (shadowSize + 2), this.Height - (shadowSize + 2));
-
-
-            brushRight.Dispose();
             brushDown.Dispose();
-            brushLeft.Dispose();
+            brushRight.Dispose();
             brushTop.Dispose();
+            brushLeft.Dispose();
 
-            brushRight = null;
             brushDown = null;
-            brushLeft = null;
+            brushRight = null;
             brushTop = null;
+            brushLeft = null;
 
             Color borderColor = ComponentFactory.Krypton.Toolkit.KryptonManager.CurrentGlobalPalette.GetBorderColor1(ComponentFactory.Krypton.Toolkit.PaletteBorderStyle.ButtonStandalone, ComponentFactory.Krypton.Toolkit.PaletteState.Normal);
 
