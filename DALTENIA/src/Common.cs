@@ -105,7 +105,7 @@ namespace DALTENIA
 				row["ServerStatus"] = ServerStatus.Offline.ToString();
 				// The selection handler is called with nulls to redraw the panel once the status
 				// changes.
-				frmMain.instance._serversPanel.DGViewInvoices_SelectionChanged(null, null);
+				frmMain.instance._serversPanel.DGViewServers_SelectionChanged(null, null);
 				// Only the first match is updated. ServerIP is unique in the server schema, so at
 				// most one row matches.
 				break;

@@ -75,7 +75,7 @@ namespace DALTENIA.Dialogs
             this.btnDownload.Size = new System.Drawing.Size(77, 25);
             this.btnDownload.TabIndex = 10;
             this.btnDownload.Values.Text = "Download";
-            this.btnDownload.Click += new System.EventHandler(this.btnSave_Click);
+            this.btnDownload.Click += new System.EventHandler(this.btnDownload_Click);
             // 
             // kryptonLabel1
             // 

@@ -133,7 +133,7 @@ namespace DALTENIA.Dialogs
         }
 
 
-        private void btnSave_Click(object sender, EventArgs e)
+        private void btnDownload_Click(object sender, EventArgs e)
         {
             if (!IsValid)
             {

@@ -185,7 +185,7 @@ namespace DALTENIA.Dialogs
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void btnSave_Click(object sender, System.EventArgs ee)
+        private void btnDownload_Click(object sender, System.EventArgs ee)
         {
             if (!IsValid)
                 return;
@@ -459,7 +459,7 @@ namespace DALTENIA.Dialogs
             this.btnDownload.Size = new System.Drawing.Size(77, 25);
             this.btnDownload.TabIndex = 10;
             this.btnDownload.Values.Text = "Download";
-            this.btnDownload.Click += new System.EventHandler(this.btnSave_Click);
+            this.btnDownload.Click += new System.EventHandler(this.btnDownload_Click);
             // 
             // kryptonLabel1
             // 

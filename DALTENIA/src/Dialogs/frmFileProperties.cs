@@ -87,7 +87,7 @@ namespace DALTENIA.Dialogs
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void btnSave_Click(object sender, System.EventArgs ee)
+        private void btnDownload_Click(object sender, System.EventArgs ee)
         {
             if (!IsValid)
                 return;
@@ -199,7 +199,7 @@ namespace DALTENIA.Dialogs
             this.btnDownload.Size = new System.Drawing.Size(77, 25);
             this.btnDownload.TabIndex = 10;
             this.btnDownload.Values.Text = "Open";
-            this.btnDownload.Click += new System.EventHandler(this.btnSave_Click);
+            this.btnDownload.Click += new System.EventHandler(this.btnDownload_Click);
             // 
             // lblSavedAsLbl
             // 

@@ -208,7 +208,7 @@ namespace DALTENIA.Dialogs
             this.ClientSize = new System.Drawing.Size(409, 406);
             this.Name = "frmSelectContacts";
             this.Text = "Select Contacts";
-            this.Load += new System.EventHandler(this.frmSelectGroups_Load);
+            this.Load += new System.EventHandler(this.frmSelectContacts_Load);
             ((System.ComponentModel.ISupportInitialize)(this.kryptonPanel)).EndInit();
             this.kryptonPanel.ResumeLayout(false);
             this.kryptonPanel.PerformLayout();

@@ -83,7 +83,7 @@ namespace DALTENIA.Dialogs
             }
         }
 
-        private void frmSelectGroups_Load(object sender, EventArgs e)
+        private void frmSelectContacts_Load(object sender, EventArgs e)
         {
             int loggedinUserId = 0;
 

@@ -758,7 +758,7 @@ namespace DALTENIA.Dialogs
             {
             }
 
-            private void kryptonButton1_Click(object sender, EventArgs e)
+            private void btnTestSendEmail_Click(object sender, EventArgs e)
             {
                 Servers oServer = (Servers)frmMain.instance.HT_Servers[ServerIP];
                 try
@@ -1861,7 +1861,7 @@ namespace DALTENIA.Dialogs
             this.btnTestSendEmail.TabIndex = 19;
             this.btnTestSendEmail.Values.Text = "SendTestMail";
             this.btnTestSendEmail.Visible = false;
-            this.btnTestSendEmail.Click += new System.EventHandler(this.kryptonButton1_Click);
+            this.btnTestSendEmail.Click += new System.EventHandler(this.btnTestSendEmail_Click);
             // 
             // btnOptions
             // 

@@ -599,7 +599,7 @@ namespace DALTENIA.Dialogs
 			}
 		}
 
-		private void frmUploadFile_DragEnter(object sender, DragEventArgs e)
+		private void frmUploadFileStyle1_DragEnter(object sender, DragEventArgs e)
 		{
 			if (e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
@@ -611,7 +611,7 @@ namespace DALTENIA.Dialogs
 			}
 		}
 
-		private void frmUploadFile_DragDrop(object sender, DragEventArgs e)
+		private void frmUploadFileStyle1_DragDrop(object sender, DragEventArgs e)
 		{
 			if (!e.Data.GetDataPresent(DataFormats.FileDrop))
 				return;
@@ -1188,8 +1188,8 @@ namespace DALTENIA.Dialogs
 			this.ClientSize = new System.Drawing.Size(540, 477);
 			this.Name = "frmUploadFile";
 			this.Text = "Upload File(s)";
-			this.DragDrop += new System.Windows.Forms.DragEventHandler(this.frmUploadFile_DragDrop);
-			this.DragEnter += new System.Windows.Forms.DragEventHandler(this.frmUploadFile_DragEnter);
+			this.DragDrop += new System.Windows.Forms.DragEventHandler(this.frmUploadFileStyle1_DragDrop);
+			this.DragEnter += new System.Windows.Forms.DragEventHandler(this.frmUploadFileStyle1_DragEnter);
 			((System.ComponentModel.ISupportInitialize)(this.kryptonPanel)).EndInit();
 			this.kryptonPanel.ResumeLayout(false);
 			this.kryptonPanel.PerformLayout();

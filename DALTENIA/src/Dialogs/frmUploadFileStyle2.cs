@@ -643,24 +643,24 @@ namespace DALTENIA.Dialogs
             }
         }
 
-        private void frmUploadFile_Load(object sender, EventArgs e)
+        private void frmUploadFileStyle2_Load(object sender, EventArgs e)
         {
 
             // ENABLE DRAG DROP
             Utilities.ElevatedDragDropManager.Instance.EnableDragDrop(this.Handle);
-            Utilities.ElevatedDragDropManager.Instance.ElevatedDragDrop += new EventHandler<Utilities.ElevatedDragDropArgs>(frmUploadFile_ElevatedDragDrop);
+            Utilities.ElevatedDragDropManager.Instance.ElevatedDragDrop += new EventHandler<Utilities.ElevatedDragDropArgs>(frmUploadFileStyle2_ElevatedDragDrop);
 
         }
-        private void frmUploadFile_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmUploadFileStyle2_FormClosing(object sender, FormClosingEventArgs e)
         {
 
             // A new delegate with the same target and method compares equal, so this removes the
             // handler added in Load.
-            Utilities.ElevatedDragDropManager.Instance.ElevatedDragDrop -= new EventHandler<Utilities.ElevatedDragDropArgs>(frmUploadFile_ElevatedDragDrop);
+            Utilities.ElevatedDragDropManager.Instance.ElevatedDragDrop -= new EventHandler<Utilities.ElevatedDragDropArgs>(frmUploadFileStyle2_ElevatedDragDrop);
 
 
         }
-        void frmUploadFile_ElevatedDragDrop(object sender, Utilities.ElevatedDragDropArgs e)
+        void frmUploadFileStyle2_ElevatedDragDrop(object sender, Utilities.ElevatedDragDropArgs e)
         {
             // Checking IsHandleCreated first stops reading Handle from creating a window handle.
             if (this.IsHandleCreated)
@@ -712,7 +712,7 @@ namespace DALTENIA.Dialogs
 
 
 
-        private void kryptonButton1_Click(object sender, EventArgs e)
+        private void btnTestSendEmail_Click(object sender, EventArgs e)
         {
             Servers objSrv = ((Servers)(frmMain.instance.HT_Servers[this.ServerIP]));
             try
@@ -1290,7 +1290,7 @@ namespace DALTENIA.Dialogs
             this.btnTestSendEmail.TabIndex = 19;
             this.btnTestSendEmail.Values.Text = "SendTestMail";
             this.btnTestSendEmail.Visible = false;
-            this.btnTestSendEmail.Click += new System.EventHandler(this.kryptonButton1_Click);
+            this.btnTestSendEmail.Click += new System.EventHandler(this.btnTestSendEmail_Click);
             // 
             // frmUploadFileStyle2
             // 
@@ -1299,8 +1299,8 @@ namespace DALTENIA.Dialogs
             this.ClientSize = new System.Drawing.Size(639, 477);
             this.Name = "frmUploadFileStyle2";
             this.Text = "Upload File(s)";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmUploadFile_FormClosing);
-            this.Load += new System.EventHandler(this.frmUploadFile_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmUploadFileStyle2_FormClosing);
+            this.Load += new System.EventHandler(this.frmUploadFileStyle2_Load);
             ((System.ComponentModel.ISupportInitialize)(this.kryptonPanel)).EndInit();
             this.kryptonPanel.ResumeLayout(false);
             this.kryptonPanel.PerformLayout();

@@ -151,9 +151,9 @@ namespace DALTENIA.KrypControls
             this.DGViewFiles.RowHeadersVisible = false;
             this.DGVTransactionLog.RowHeadersVisible = false;
 
-            this.DGViewFiles.RowsAdded += new DataGridViewRowsAddedEventHandler(DGViewInvoices_RowsAdded);
-            this.DGViewFiles.RowPostPaint += new DataGridViewRowPostPaintEventHandler(DGViewInvoices_RowPostPaint);
-            this.DGViewFiles.SelectionChanged += new EventHandler(DGViewInvoices_SelectionChanged);
+            this.DGViewFiles.RowsAdded += new DataGridViewRowsAddedEventHandler(DGViewFiles_RowsAdded);
+            this.DGViewFiles.RowPostPaint += new DataGridViewRowPostPaintEventHandler(DGViewFiles_RowPostPaint);
+            this.DGViewFiles.SelectionChanged += new EventHandler(DGViewFiles_SelectionChanged);
 
             #endregion
         }
@@ -520,13 +520,13 @@ namespace DALTENIA.KrypControls
             this.DGViewFiles.Focus();
         }
 
-        private void DGViewInvoices_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+        private void DGViewFiles_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             DataGridViewRow row = DGViewFiles.Rows[e.RowIndex];
             ProcessRow(row);
         }
 
-        private void DGViewInvoices_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
+        private void DGViewFiles_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
            
         }
@@ -999,7 +999,7 @@ namespace DALTENIA.KrypControls
                             {
                                 // SelectionChanged was ignored while loading, so the notes and
                                 // buttons for the initial selection are set up here.
-                                DGViewInvoices_SelectionChanged(null, null);
+                                DGViewFiles_SelectionChanged(null, null);
                             }
 
                             DALTENIA.frmMain.instance._fileToBeSelectedInDownloadsOnAppStart = "";
@@ -1009,7 +1009,7 @@ namespace DALTENIA.KrypControls
                 {
                     this.Invoke(new MethodInvoker(() =>
                         {
-                            DGViewInvoices_SelectionChanged(null, null);
+                            DGViewFiles_SelectionChanged(null, null);
                         }));
                 }
             });
@@ -1024,7 +1024,7 @@ namespace DALTENIA.KrypControls
         /// Selection changes during a load are ignored. InitContents triggers the first real update
         /// itself.
         /// </summary>
-        private void DGViewInvoices_SelectionChanged(object sender, EventArgs e)
+        private void DGViewFiles_SelectionChanged(object sender, EventArgs e)
         {
             if (IsInitilizing || !IsInitilized)
             {

@@ -96,8 +96,7 @@ namespace DALTENIA.KrypControls
         private KryptonDataGridViewTextBoxColumn Passkey;
 
         /// <summary>
-        /// All commands except the Add ones start disabled until a server or user is selected. The
-        /// DGViewInvoices handlers belong to the servers grid.
+        /// All commands except the Add ones start disabled until a server or user is selected.
         /// </summary>
         public KrServersPage()
         {
@@ -223,9 +222,9 @@ namespace DALTENIA.KrypControls
             DGVUsersList.AutoGenerateColumns = false;
             DGViewServers.RowHeadersVisible = false;
             DGVUsersList.RowHeadersVisible = false;
-            DGViewServers.RowsAdded += DGViewInvoices_RowsAdded;
-            DGViewServers.RowPostPaint += DGViewInvoices_RowPostPaint;
-            DGViewServers.SelectionChanged += DGViewInvoices_SelectionChanged;
+            DGViewServers.RowsAdded += DGViewServers_RowsAdded;
+            DGViewServers.RowPostPaint += DGViewServers_RowPostPaint;
+            DGViewServers.SelectionChanged += DGViewServers_SelectionChanged;
             DGVUsersList.SelectionChanged += DGVUsersList_SelectionChanged;
         }
 
@@ -635,13 +634,13 @@ namespace DALTENIA.KrypControls
             base.Hiding();
         }
 
-        private void DGViewInvoices_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+        private void DGViewServers_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             DataGridViewRow row = this.DGViewServers.Rows[e.RowIndex];
             ProcessRow(row);
         }
 
-        private void DGViewInvoices_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
+        private void DGViewServers_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
 
         }
@@ -677,7 +676,7 @@ namespace DALTENIA.KrypControls
             finally
             {
                 IsInitilizing = false;
-                DGViewInvoices_SelectionChanged(null, null);
+                DGViewServers_SelectionChanged(null, null);
             }
 
         }
@@ -745,7 +744,7 @@ namespace DALTENIA.KrypControls
         /// <summary>
         /// Selection events are ignored until the page has finished initialising.
         /// </summary>
-        internal void DGViewInvoices_SelectionChanged(object sender, EventArgs e)
+        internal void DGViewServers_SelectionChanged(object sender, EventArgs e)
         {
             if (IsInitilizing || !IsInitilized) return;
             SelectedServerChanged();
@@ -825,10 +824,10 @@ namespace DALTENIA.KrypControls
             }
 
             var row = DGViewServers.SelectedRows[0];
-            object oInvId = row.Cells["ServerIP"].Value;
-            if (oInvId != null && oInvId != DBNull.Value)
+            object oServerIP = row.Cells["ServerIP"].Value;
+            if (oServerIP != null && oServerIP != DBNull.Value)
             {
-                return oInvId.ToString();
+                return oServerIP.ToString();
             }
             return "";
         }
@@ -880,18 +879,18 @@ namespace DALTENIA.KrypControls
             }
 
             var row = DGVUsersList.SelectedRows[0];
-            object oInvId = row.Cells["UserId"].Value;
-            if (oInvId != null && oInvId != DBNull.Value)
+            object oUserId = row.Cells["UserId"].Value;
+            if (oUserId != null && oUserId != DBNull.Value)
             {
                 int id = 0;
-                int.TryParse(oInvId.ToString(), out id);
+                int.TryParse(oUserId.ToString(), out id);
                 return id;
             }
             return 0;
         }
 
 
-        private void DGViewInvoices_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        private void DGViewServers_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
 
         }
