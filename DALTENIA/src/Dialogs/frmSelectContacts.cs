@@ -126,8 +126,8 @@ namespace DALTENIA.Dialogs
                         DataSet tbl = (DataSet)ee.Result;
 
                         string userId;
-                        string v;
-                        string t;
+                        string userName;
+                        string details;
 
                         // On a server error the left list is left as it is, but the previous
                         // selection below is still restored.
@@ -147,18 +147,18 @@ namespace DALTENIA.Dialogs
                                 {
                                     userId = row1["UserId"].ToString();
                                 }
-                                v = row1["UserName"].ToString();
+                                userName = row1["UserName"].ToString();
                                 // For example "user1 (First Last, Company)". The list itself shows
                                 // only the user name.
-                                t = string.Format("{0} ({1} {2}, {3})",
+                                details = string.Format("{0} ({1} {2}, {3})",
                                     row1["UserName"].ToString(),
                                     row1["FirstName"].ToString(),
                                     row1["Surname"].ToString(),
                                     row1["CompanyName"].ToString());
                                 // Hashtable.Add throws on a repeated key, so the result must not
                                 // hold the same id twice.
-                                _htAllContacts.Add(userId, t);
-                                var item1 = new frmListBase.ListItem(v, userId, true);
+                                _htAllContacts.Add(userId, details);
+                                var item1 = new frmListBase.ListItem(userName, userId, true);
                                 lstAllContacts.Items.Add(item1);
                             }
 
@@ -178,7 +178,7 @@ namespace DALTENIA.Dialogs
                                 // guest. Going through ToString and int.Parse compares both kinds,
                                 // and a non-numeric value throws.
                                 int userId1 = int.Parse(((frmListBase.ListItem)item).Value.ToString());
-                                string v1 = ((frmListBase.ListItem)item).Text;
+                                string userName1 = ((frmListBase.ListItem)item).Text;
 
                                 bool isExist = false;
 
@@ -192,7 +192,7 @@ namespace DALTENIA.Dialogs
                                 }
                                 if (!isExist)
                                 {
-                                    var item1 = new frmListBase.ListItem(v1, userId1, true);
+                                    var item1 = new frmListBase.ListItem(userName1, userId1, true);
                                     lstSelUses.Items.Add(item1);
 
                                     RemoveItemsFromAllContactsList(int.Parse(item1.Value.ToString()));

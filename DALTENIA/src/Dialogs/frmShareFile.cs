@@ -135,8 +135,8 @@ namespace DALTENIA.Dialogs
                         // store info about all contacts for later lookup. Store by UserID
                         getContactsAttemptCount = 0;
                         string userId;
-                        string value;
-                        string list;
+                        string userName;
+                        string details;
                         //Collecting info
                         foreach (DataRow dr in dsAllUsers.Tables[0].Rows)
                         {
@@ -150,19 +150,19 @@ namespace DALTENIA.Dialogs
                             {
                                 userId = dr["UserId"].ToString();
                             }
-                            value = dr["UserName"].ToString();
+                            userName = dr["UserName"].ToString();
 
-                            list = value + " (" + dr["FirstName"].ToString() + " " + dr["Surname"].ToString() + ", "
+                            details = userName + " (" + dr["FirstName"].ToString() + " " + dr["Surname"].ToString() + ", "
                                 + dr["CompanyName"].ToString() + ")";
                             // The key is the id string, the same string stored as the list item's
                             // Value, so the hover lookup can use item.Value.ToString().
                             // Hashtable.Add throws if an id appears twice, so each row must carry
                             // a distinct id.
-                            _htAllContacts.Add(userId, list);
+                            _htAllContacts.Add(userId, details);
 
                             // Value holds the id as a string. Every move and save parses it with
                             // int.Parse, so it must be numeric.
-                            frmListBase.ListItem contactItem = new frmListBase.ListItem(value, userId, true);
+                            frmListBase.ListItem contactItem = new frmListBase.ListItem(userName, userId, true);
                             lstAllContacts.Items.Add(contactItem);
                         }
                         //*************************************************
