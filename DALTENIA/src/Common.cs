@@ -122,8 +122,7 @@ namespace DALTENIA
 			{
 				string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 				string belviVexFolder = Path.Combine(appData, @"belviVex\goTransferConsole");
-                string autoAddServerFilePath = Path.Combine(belviVexFolder, "goDownload.txt");
-				return autoAddServerFilePath;
+				return Path.Combine(belviVexFolder, "goDownload.txt");
 			}
 		}
 

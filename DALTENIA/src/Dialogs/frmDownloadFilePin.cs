@@ -55,8 +55,7 @@ namespace DALTENIA.Dialogs
             {
                 try
                 {
-                    var selectedServer = ((frmListBase.ListItem)cmbServer.SelectedItem).Value.ToString();
-                    return selectedServer;
+                    return ((frmListBase.ListItem)cmbServer.SelectedItem).Value.ToString();
                 }
                 catch
                 {
@@ -71,8 +70,7 @@ namespace DALTENIA.Dialogs
             {
                 try
                 {
-                    var selectedServer = ((frmListBase.ListItem)cmbServer.SelectedItem).Text.ToString();
-                    return selectedServer;
+                    return ((frmListBase.ListItem)cmbServer.SelectedItem).Text.ToString();
                 }
                 catch
                 {

@@ -49,8 +49,7 @@ namespace DALTENIA.Dialogs
             {
                 try
                 {
-                    string ip = ((frmListBase.ListItem)cmbServer.SelectedItem).Value.ToString();
-                    return ip;
+                    return ((frmListBase.ListItem)cmbServer.SelectedItem).Value.ToString();
                 }
                 catch
                 {
@@ -64,8 +63,7 @@ namespace DALTENIA.Dialogs
             {
                 try
                 {
-                    string serverName = ((frmListBase.ListItem)cmbServer.SelectedItem).Text.ToString();
-                    return serverName;
+                    return ((frmListBase.ListItem)cmbServer.SelectedItem).Text.ToString();
                 }
                 catch
                 {

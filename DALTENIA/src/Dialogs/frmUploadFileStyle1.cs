@@ -82,8 +82,7 @@ namespace DALTENIA.Dialogs
 			{
 				try
 				{
-					string strIP = ((DALTENIA.Dialogs.frmListBase.ListItem)cmbServer.SelectedItem).Value.ToString();
-					return strIP;
+					return ((DALTENIA.Dialogs.frmListBase.ListItem)cmbServer.SelectedItem).Value.ToString();
 				}
 				catch
 				{
@@ -98,8 +97,7 @@ namespace DALTENIA.Dialogs
 			{
 				try
 				{
-					string strIP = ((DALTENIA.Dialogs.frmListBase.ListItem)cmbServer.SelectedItem).Text.ToString();
-					return strIP;
+					return ((DALTENIA.Dialogs.frmListBase.ListItem)cmbServer.SelectedItem).Text.ToString();
 				}
 				catch
 				{

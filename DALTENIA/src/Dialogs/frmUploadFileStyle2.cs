@@ -42,8 +42,7 @@ namespace DALTENIA.Dialogs
                 {
                     // A null SelectedItem (no online server) or an item of another type throws
                     // here and yields "", which callers treat as "no server".
-                    string _serverIp = ((frmListBase.ListItem)this.cmbServer.SelectedItem).Value.ToString();
-                    return _serverIp;
+                    return ((frmListBase.ListItem)this.cmbServer.SelectedItem).Value.ToString();
                 }
                 catch
                 {
@@ -57,8 +56,7 @@ namespace DALTENIA.Dialogs
             {
                 try 
                 {
-                    string _serverName = ((frmListBase.ListItem)this.cmbServer.SelectedItem).Text.ToString();
-                    return _serverName; 
+                    return ((frmListBase.ListItem)this.cmbServer.SelectedItem).Text.ToString();
                 }
                 catch
                 {
