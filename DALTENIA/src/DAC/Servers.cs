@@ -1676,8 +1676,7 @@ namespace DALTENIA.DAC
             error = "";            
             try
             {
-                bool files = iServer.CheckFileAvailable(fileId);
-                return files;   
+                return iServer.CheckFileAvailable(fileId);
             }
             catch (Exception ex)
             {

@@ -2015,9 +2015,9 @@ namespace DALTENIA.KrypControls
                                     // Any non-password error ends the loop with the row at
                                     // "Uncompress Error". Retry and Delete stay hidden on this
                                     // path.
-                                    string ProcessLogFile = DateTime.Now.ToString() + Environment.NewLine + "Error in Uncompress, Error Message: " + ex.Message + Environment.NewLine
+                                    string logText = DateTime.Now.ToString() + Environment.NewLine + "Error in Uncompress, Error Message: " + ex.Message + Environment.NewLine
                                         + "Stack Trace" + Environment.NewLine + ex.StackTrace;
-                                    Program.AddLog(ProcessLogFile);
+                                    Program.AddLog(logText);
                                     var err = ex.Message;
                                     worker.ReportProgress(100, "Uncompress Error");
                                     this.BeginInvoke(new MethodInvoker(() =>
@@ -2079,9 +2079,9 @@ namespace DALTENIA.KrypControls
                     }
                     catch (Exception ex)
                     {
-                        string ProcessLogFile = DateTime.Now.ToString() + Environment.NewLine + "Error in (Downloads) worker.ProgressChanged, Error Message: " + ex.Message + Environment.NewLine
+                        string logText = DateTime.Now.ToString() + Environment.NewLine + "Error in (Downloads) worker.ProgressChanged, Error Message: " + ex.Message + Environment.NewLine
                             + "Stack Trace" + Environment.NewLine + ex.StackTrace;
-                        Program.AddLog(ProcessLogFile);
+                        Program.AddLog(logText);
 
                     }
                 });
@@ -2437,9 +2437,9 @@ namespace DALTENIA.KrypControls
         /// </summary>
         private void DGViewFiles_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            string ProcessLogFile = DateTime.Now.ToString() + Environment.NewLine + "Error in Downloads DGViewFiles_DataError, Error Message: " + e.Exception.Message + Environment.NewLine
+            string logText = DateTime.Now.ToString() + Environment.NewLine + "Error in Downloads DGViewFiles_DataError, Error Message: " + e.Exception.Message + Environment.NewLine
                 + "Stack Trace" + Environment.NewLine + e.Exception.StackTrace;
-            Program.AddLog(ProcessLogFile);
+            Program.AddLog(logText);
         }
 
         private void KrDownloadsPage_Resize(object sender, EventArgs e)
