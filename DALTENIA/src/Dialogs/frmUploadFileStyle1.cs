@@ -541,10 +541,10 @@ namespace DALTENIA.Dialogs
 				openFileDialog.Multiselect = true;
 				if (openFileDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 				{
-					string str = String.Join("|", openFileDialog.FileNames);
-					String[] Files = str.Split(new String[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
+					string fileNames = String.Join("|", openFileDialog.FileNames);
+					String[] files = fileNames.Split(new String[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
 
-					foreach (string s in Files)
+					foreach (string s in files)
 					{
 						if (!_filesLst.Contains(s))
 						{

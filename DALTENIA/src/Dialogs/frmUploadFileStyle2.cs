@@ -579,9 +579,9 @@ namespace DALTENIA.Dialogs
                 {
                     // '|' cannot occur in a Windows path, so splitting on it gives back the
                     // selected names, minus any empty ones.
-                    string dbg = String.Join("|", dialog.FileNames);  
-                    string[] words = dbg.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
-                    foreach (string file in words)
+                    string fileNames = String.Join("|", dialog.FileNames);  
+                    string[] files = fileNames.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
+                    foreach (string file in files)
                     {
                         // Duplicates are found by exact, case-sensitive string comparison, so the
                         // same file typed in different case is added twice.
