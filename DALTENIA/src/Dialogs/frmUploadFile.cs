@@ -749,7 +749,7 @@ namespace DALTENIA.Dialogs
                     worker.CancelAsync();
                 }
                 contactsAvailable = false;
-                frmSelectContacts_Load(); 
+                LoadContacts(); 
             }
 
             private void lstUsers_DoubleClick(object sender, EventArgs e)
@@ -874,7 +874,7 @@ namespace DALTENIA.Dialogs
         /// The logged-in user id comes from the first TblServers row with this IP and is 0 if there
         /// is none. Nothing loads when the server is missing from HT_Servers.
         /// </summary>
-        private void frmSelectContacts_Load()
+        private void LoadContacts()
             {                
                     int loggedinUserId = 0;
                     DataRow[] drs = Common.TblServers.Select("ServerIP='" + ServerIP + "'");

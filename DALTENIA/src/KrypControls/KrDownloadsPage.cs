@@ -1508,9 +1508,9 @@ namespace DALTENIA.KrypControls
                 return;
             }
 
-            var rService = _dtAllDownloads.Select("FileId = '" + fileId + "'");
+            var rows = _dtAllDownloads.Select("FileId = '" + fileId + "'");
             // fileId must exist in _dtAllDownloads; an empty match throws here.
-            var row = rService[0];
+            var row = rows[0];
 
             var serverIP = row["ServerIP"].ToString();
             var fileExt = row["FileExt"].ToString();
