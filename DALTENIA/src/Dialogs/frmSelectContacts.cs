@@ -99,8 +99,7 @@ namespace DALTENIA.Dialogs
             DALTENIA.DAC.Servers oServer = (DALTENIA.DAC.Servers)frmMain.instance.HT_Servers[ServerIP];
 
             
-                BackgroundWorker worker = new BackgroundWorker();
-                try
+                using (BackgroundWorker worker = new BackgroundWorker())
                 {
                     worker.WorkerReportsProgress = true;
                     worker.DoWork += delegate (object s, DoWorkEventArgs ee)
@@ -207,13 +206,6 @@ namespace DALTENIA.Dialogs
                     // Set before starting so the loading text shows while the worker runs.
                     lblAllContactsLable.Text = "All Contacts (Loading...)";
                     worker.RunWorkerAsync();
-                }
-                finally
-                {
-                    if (worker != null)
-                    {
-                        ((IDisposable)worker).Dispose();
-                    }
                 }
         }
 

@@ -438,15 +438,13 @@ namespace DALTENIA.Dialogs
 
             var dsInputDataSet = GetInputDataSetForAddUpdateUser(server.Port, server.PassKey);
 
-            var bgw = new BackgroundWorker();
-            try
+            using (var bgw = new BackgroundWorker())
             {
                 bgw.WorkerReportsProgress = true;
 
                 bgw.DoWork += (s, e) =>
                 {
-                    var userId = server.AddUser_UserIdRtn(dsInputDataSet);
-                    e.Result = userId;
+                    e.Result = server.AddUser_UserIdRtn(dsInputDataSet);
                 };
 
                 bgw.RunWorkerCompleted += (s, e) =>
@@ -482,10 +480,6 @@ namespace DALTENIA.Dialogs
                 ((KryptonButton)sender).Enabled = false;
                 bgw.RunWorkerAsync();
             }
-            finally
-            {
-                if (bgw != null) bgw.Dispose();
-            }
         }
 
         void UpdateUser(object sender)
@@ -496,8 +490,7 @@ namespace DALTENIA.Dialogs
 
             var dsInputDataSet = GetInputDataSetForAddUpdateUser(server.Port, server.PassKey);
 
-            var bgw = new BackgroundWorker();
-            try
+            using (var bgw = new BackgroundWorker())
             {
                 bgw.WorkerReportsProgress = true;
 
@@ -527,10 +520,6 @@ namespace DALTENIA.Dialogs
                 ((KryptonButton)sender).Text = "Saving";
                 ((KryptonButton)sender).Enabled = false;
                 bgw.RunWorkerAsync();
-            }
-            finally
-            {
-                if (bgw != null) bgw.Dispose();
             }
 
         }
