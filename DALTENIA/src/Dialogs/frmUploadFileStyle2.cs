@@ -300,7 +300,7 @@ namespace DALTENIA.Dialogs
                                 row.Cells[2].Value = "File";
                                 // Whole kilobytes rounded up: 1 to 1024 bytes shows 1 KB, 1500
                                 // bytes shows 2 KB.
-                                row.Cells[3].Value = Math.Ceiling((decimal)fileInfo.Length / (decimal)1024).ToString("###,###,###,###,###,###,###,##0") + " KB";
+                                row.Cells[3].Value = Math.Ceiling((decimal)fileInfo.Length / 1024).ToString("###,###,###,###,###,###,###,##0") + " KB";
                                 row.Cells[4].Value = fileInfo.LastWriteTime;
                                 row.Cells[5].Value = fileOrFolder;
                                 // Only the first existing entry in list order supplies the default
@@ -325,7 +325,7 @@ namespace DALTENIA.Dialogs
                                 row.Cells[0].Value = DALTENIA.Properties.Resources.folder1_16x16;
                                 row.Cells[1].Value = di.Name;
                                 row.Cells[2].Value = "Folder";
-                                row.Cells[3].Value = Math.Ceiling((decimal)folderSize / (decimal)1024).ToString("###,###,###,###,###,###,###,##0") + " KB";
+                                row.Cells[3].Value = Math.Ceiling((decimal)folderSize / 1024).ToString("###,###,###,###,###,###,###,##0") + " KB";
                                 row.Cells[4].Value = di.LastWriteTime;
                                 row.Cells[5].Value = fileOrFolder;
 

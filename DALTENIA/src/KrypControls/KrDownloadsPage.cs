@@ -1778,7 +1778,7 @@ namespace DALTENIA.KrypControls
                                                     // Counts whole entries, not bytes. With 8 entries,
                                                     // the 3rd finished entry gives 3/8 = 0.375, which
                                                     // reports as 37; the value is capped at 100.
-                                                    decimal ratio = (decimal)progressValue / (decimal)totalEntriesToProcess;
+                                                    decimal ratio = (decimal)progressValue / totalEntriesToProcess;
                                                     int percent = (int)(ratio * 100);
                                                     if (percent > 100)
                                                     {
@@ -1818,7 +1818,7 @@ namespace DALTENIA.KrypControls
                                                             prgTransfer.Step = 1;
                                                             prgTransfer.Maximum = totalEntriesToProcess;
                                                             prgTransfer.Value = progressValue;
-                                                            decimal ratio = (decimal)progressValue / (decimal)totalEntriesToProcess;
+                                                            decimal ratio = (decimal)progressValue / totalEntriesToProcess;
                                                             decimal percent = ratio * 100;
                                                             lblProgressHeading.Text = "Uncompressing...";
                                                             lblProgressCompleted.Text = ((int)percent).ToString() + " %";
