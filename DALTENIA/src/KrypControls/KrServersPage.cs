@@ -448,11 +448,11 @@ namespace DALTENIA.KrypControls
                     {
                         Servers srv = (Servers)frmMain.instance.HT_Servers[serverIP];
                         string userName = row["Username"].ToString();
-                        string errMsg = "";
+                        string userRole = "";
                         string status = "";
                         int userID = 0;
                         bool isLicValid = false;
-                        if (srv.AuthUser(userName, psw, out errMsg, out userID, out srv.IsGuestUser, out isLicValid))
+                        if (srv.AuthUser(userName, psw, out userRole, out userID, out srv.IsGuestUser, out isLicValid))
                         {
                             status = Common.ServerStatus.Online.ToString();
                             cmdModifyServer.Enabled = cmdDeleteServer.Enabled = cmdLogoff.Enabled = cmdUsersList.Enabled = true;
@@ -1085,14 +1085,14 @@ namespace DALTENIA.KrypControls
                         bgwServerLoad.ReportProgress(1, "Authenticating with server: " + serverIP);
                         string userName = row["Username"].ToString();
                         string psw = Utils.GetDecryptedString(row["Password"].ToString());
-                        string errMsg = "";
+                        string userRole = "";
                         int userID = 0;
                         bool isLicValid = false;
                         // isLicValid starts false and is only an out value, so a failed sign-in
                         // that leaves it false is reported as an invalid licence and marked
                         // Offline. InvalidLogin is shown only when sign-in fails while the licence
                         // is reported valid.
-                        if (srv.AuthUser(userName, psw, out errMsg, out userID, out  srv.IsGuestUser, out  isLicValid) && isLicValid == true)
+                        if (srv.AuthUser(userName, psw, out userRole, out userID, out  srv.IsGuestUser, out  isLicValid) && isLicValid == true)
                         {
                             row["ServerStatus"] = Common.ServerStatus.Online.ToString();
                             bgwServerLoad.ReportProgress(1, "Authenticated with server: " + serverIP);
