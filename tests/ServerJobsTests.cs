@@ -155,6 +155,22 @@ public class ServerJobsTests : IDisposable
     }
 
     [Fact]
+    public void GuestSavedAfterSaveAndAddNewIsAGuestToo()
+    {
+        using (var app = new GoTransferApp(server.Saved("Office", "admin", "admin", true)))
+        {
+            app.OpenUsersList();
+            var form = FillUser(app, "rbtnAddGuestUser", "gina");
+            ClickButton(form, "Save && Add New");
+            WaitFor(() => GetText(form, "txtUsername") == "");
+            FillUser("gwen");
+            ClickButton(form, "Save && Close");
+            WaitFor(() => app.Column(app.UsersGrid, "colUsername_UsersGrid").Contains("gwen"));
+            Assert.Equal(new[] { "Guest", "Guest" }, app.Column(app.UsersGrid, "colUserType").Skip(1));
+        }
+    }
+
+    [Fact]
     public void AddGuestWithNoGuestGroupAsksForOne()
     {
         var client = server.Client();

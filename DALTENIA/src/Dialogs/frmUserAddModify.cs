@@ -677,7 +677,7 @@ namespace DALTENIA.Dialogs
 
         void ClearFields()
         {
-            if(cmbUserType.Items.Count>0) cmbUserType.SelectedIndex = 0;
+            if(cmbUserType.Items.Count>0) cmbUserType.SelectedIndex = _guestUser ? cmbUserType.Items.Count - 1 : 0;
             if(cmbTitle.Items.Count>0) cmbTitle.SelectedIndex = 0;
             txtFirstName.Text = "";
             txtSurname.Text = "";
