@@ -147,26 +147,13 @@ public class ServerJobsTests : IDisposable
         {
             app.OpenUsersList();
             var form = FillUser(app, "rbtnAddGuestUser", "gina");
-            ClickButton(form, "Save && Close");
-            WaitFor(() => app.Column(app.UsersGrid, "colUsername_UsersGrid").Contains("gina"));
-            Assert.Equal("Guest", app.Column(app.UsersGrid, "colUserType")[1]);
-            Assert.True(server.CanSignIn("gina", "pw1"));
-        }
-    }
-
-    [Fact]
-    public void GuestSavedAfterSaveAndAddNewIsAGuestToo()
-    {
-        using (var app = new GoTransferApp(server.Saved("Office", "admin", "admin", true)))
-        {
-            app.OpenUsersList();
-            var form = FillUser(app, "rbtnAddGuestUser", "gina");
             ClickButton(form, "Save && Add New");
             WaitFor(() => GetText(form, "txtUsername") == "");
             FillUser("gwen");
             ClickButton(form, "Save && Close");
             WaitFor(() => app.Column(app.UsersGrid, "colUsername_UsersGrid").Contains("gwen"));
             Assert.Equal(new[] { "Guest", "Guest" }, app.Column(app.UsersGrid, "colUserType").Skip(1));
+            Assert.True(server.CanSignIn("gina", "pw1"));
         }
     }
 
